@@ -1,0 +1,1 @@
+// Demo machine for the engine stand-in
