@@ -33,6 +33,18 @@ namespace Mtasc
 
         // Application properties
 
+        // Engine modes passed in CMtAppProp
+        public enum DRVMODE { driverPrio = 0, enginePrio = 1, sharedMode = 2 }
+        public enum EXECMODE { allFuncIn1drv = 0 }
+        public enum G3MODE { shBuf = 0 }
+        public enum PEEKMODE { transportPrio = 1 }
+        public enum TRACEMODE { none = 0, mixed = 1, usart = 2 }
+        public enum USEDELEGATES { delegates = 1 }
+        /// <summary>
+        /// The engine's MB_* values, as the messageBox callback gets them in fIndex.
+        /// </summary>
+        public enum MsgBoxType { ok = 0, okCancel = 1, yesNoCancel = 3, yesNo = 4 }
+
         public static int MB_OK = 0;
         /// <summary>
         /// These stay 0 until Init succeeds. Init then reads the real values from the server.

@@ -1,1 +1,49 @@
-// Demo machine for the engine stand-in
+// AppInit.ts: the demo machine for the engine stand-in (stubs/mtasc), run by every program at start.
+// Plain values in the stand-in's syntax; the programs read and write them as the real engine's.
+
+// ---- settings (MtApp.xml) and texts
+MtApp.xml.UserInterface.AxisGroups.v0.name = "Demo"
+
+// ---- axis group 0: three axes
+AppAg[0].vDim = 3
+AppAg[0].axisLabelsOc = gcnew CList
+AppAg[0].axisLabelsOc.add "X"
+AppAg[0].axisLabelsOc.add "Y"
+AppAg[0].axisLabelsOc.add "Z"
+AppAg[0].axisLabelsMc = gcnew CList
+AppAg[0].axisLabelsMc.add "X1"
+AppAg[0].axisLabelsMc.add "Y1"
+AppAg[0].axisLabelsMc.add "Z1"
+AppAg[0].speedFac = 60.0
+AppAg[0].strSpeedUnit = " mm/min"
+AppAg[0].color = 0xE8E8E8
+AppAg[0].coordType = 0
+AppAg[0].tools = gcnew CList
+AppAg[0].tools.add "T0 none"
+AppAg[0].tools.add "T1 drill 3 mm"
+AppAg[0].tools.add "T2 mill 6 mm"
+AppAg[0].iTool = 0
+AppAgC => AppAg[0]
+
+// coordinate systems: 0 machine, 1 base, from 2 on free offsets
+AppAg[0].iOcTrans = 0
+AppAg[0].ocTrans[0].text = "Machine"
+AppAg[0].ocTrans[0].ofs = array 3 0.0
+AppAg[0].ocTrans[1].text = "Base"
+AppAg[0].ocTrans[1].ofs = array 3 0.0
+AppAg[0].ocTrans[2].text = "Workpiece 1"
+AppAg[0].ocTrans[2].ofs = array 3 10.0 20.0 0.0
+AppAg[0].ocTrans[3].text = "Workpiece 2"
+AppAg[0].ocTrans[3].ofs = array 3 150.0 20.0 -5.0
+
+// graphic view: identity transforms, one pixel a unit
+AppAg[0].agch.g3.vtrans.scaleFac = 1.0
+AppAg[0].agch.g3.vtrans.m_oc2dc.ToCMat[0] = array 3 1.0 0.0 0.0
+AppAg[0].agch.g3.vtrans.m_oc2dc.ToCMat[1] = array 3 0.0 -1.0 0.0
+AppAg[0].agch.g3.vtrans.m_oc2dc.ToCMat[2] = array 3 0.0 0.0 0.0
+AppAg[0].agch.ptc.McLimMin = array 3 20.0 20.0 -50.0
+AppAg[0].agch.ptc.McLimMax = array 3 380.0 300.0 0.0
+AppAg[0].objMin = array 3 0.0
+AppAg[0].objMax = array 3 100.0 100.0 0.0
+AppAg[0].agch.fag.ocRead = array 3 0.0
+_ocNext = array 3 0.0

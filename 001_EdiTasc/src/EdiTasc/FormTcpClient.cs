@@ -103,7 +103,7 @@ namespace EdiTasc
 		
 		void FormTcpClient_Load(object sender, EventArgs e)
 		{
-			TmLib.XmlReadControlPosition(this);
+			TmLib.XmlReadControlPosition(this, 0);
 			status = STOP;
 			
 			if (id == -1)
@@ -188,7 +188,7 @@ namespace EdiTasc
 		
 		void FormTcpClient_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			TmLib.XmlSaveControlPosition(this);		// save position of form
+			TmLib.XmlSaveControlPosition(this, 0);		// save position of form
 			if (status == CONNECTED)
 			{
 				tcpclnt.Close();

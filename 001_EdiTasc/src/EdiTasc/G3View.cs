@@ -1,5 +1,4 @@
 using Mtasc;
-using Mtasc.Transform;
 using Obdalia;
 using System;
 using System.IO;
@@ -436,7 +435,7 @@ namespace EdiTasc
                 unsafe {
                     // The engine returns the buffer address as an integer object; it goes through
                     // long so it fits a 64-bit pointer.
-                    byte* imageMemBuffer = (byte*)(long)Mt.ReadObject(appAg.ag + ".agch.oglv.p_imageMemBuffer").obj();  // cast (long) int natürlicher Datentyp von Pointer
+                    byte* imageMemBuffer = (byte*)(long)Mt.ReadObject(appAg.ag + ".agch.oglv.p_imageMemBuffer").GetData();  // cast (long) int natürlicher Datentyp von Pointer
                     UnmanagedMemoryStream oglpixels = new UnmanagedMemoryStream(imageMemBuffer, Mt.ReadInt(appAg.ag + ".agch.oglv.imageMemBufferSize"));
                     frm.pboxImage.BackgroundImage = Image.FromStream(oglpixels);
                 }
@@ -500,7 +499,7 @@ namespace EdiTasc
             {
                 frm.pboxScaleLayer.BackgroundImage = frm.pboxScaleLayer.bmp;
                 // Under Mono the bitmap is saved to /dev/null after being assigned.
-                if (Mt.platform == Mt.AppPlatform.mono)
+                if (Mt.platform == Mt.AppPlatform.linux)
                 {
                     frm.pboxScaleLayer.BackgroundImage.Save("/dev/null", ImageFormat.Bmp);
                 }
