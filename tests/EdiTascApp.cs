@@ -1,0 +1,54 @@
+using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using EdiTasc;
+using Obdalia;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs EdiTasc's own start (Program.InitMt, CAppAg.GlobalInit, the group window) inside the
+    /// test process, which starts from bin/ like the program.
+    /// </summary>
+    static class EdiTascApp
+    {
+        public static bool InitMt()
+        {
+            return (bool)typeof(EdiTasc.Program).GetMethod("InitMt", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+
+        public static FormAxGroup OpenGroup()
+        {
+            Assert.True(InitMt());
+            CAppAg.GlobalInit();
+            var f = new FormAxGroup(0);
+            f.Show();
+            Pump(500);
+            return f;
+        }
+
+        public static void Pump(int ms)
+        {
+            var sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>Presses a key in the window that will open, while this thread is held by it.</summary>
+        public static Task PressWhenShown(string title, string key)
+        {
+            return Task.Run(() =>
+            {
+                var c = Gui.WindowCenter(title);
+                Gui.Key(c.x, c.y, key);
+            });
+        }
+    }
+}
