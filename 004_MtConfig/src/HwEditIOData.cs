@@ -8,6 +8,8 @@ using Mtasc;
 
 namespace MtConfig
 {
+    public enum IoType { input, output }
+
     public partial class HwEditIOData : Form
     {
         IoType iotype;

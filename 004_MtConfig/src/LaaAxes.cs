@@ -133,7 +133,7 @@ namespace MtConfig
 
             try
             {
-                if (vdim != vDimPrv)
+                if (updnVdim.Value != vDimPrv)
                     Mt.SmcExec("MtApp.xml.MtDrv.laa.v0.vDimPrv._Mt2Xml " + vDimPrv);
 
                 Mt.SmcExec("MtApp.xml.MtDrv.laa.v0.PdReload._Mt2Xml 1; "+

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Mtasc;
-using Mtasc.ObjectModel;
 using static Mtasc.Mt;
 using System.Threading;
 using System.Globalization;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Mtasc;
 using static Mtasc.Mt;
-using Mtasc.ObjectModel;
 
 namespace MtConfig
 {
@@ -109,7 +108,7 @@ namespace MtConfig
         {
             try
             {
-                int cnt = ctoLog.TraceRead(MtdCtrlLog.DataType.pFolErrI, MtdCtrlLog.DataType.vAct, laaMapping, masterFlag);
+                int cnt = ctoLog.TraceRead(MtdCtrlLog.DataType.DACDR, MtdCtrlLog.DataType.SPEED, laaMapping, masterFlag);
                 for (int i = 0; i < cnt; i++)
                 {
                     // Only every bmpXRes-th sample draws a column. bmpI carries over between

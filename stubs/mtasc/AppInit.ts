@@ -47,3 +47,31 @@ AppAg[0].objMin = array 3 0.0
 AppAg[0].objMax = array 3 100.0 100.0 0.0
 AppAg[0].agch.fag.ocRead = array 3 0.0
 _ocNext = array 3 0.0
+
+// ---- drive (MtConfig): linear axes and the trace of axis 0
+drv.laa.vdim = 3
+drv.laa.aMask = 0x0007
+drv.laaVdimMax = 8
+drv.trace[0] = array 5 0.0 0.0 0.0 12.5 40.0
+MtApp.xml.MtDrv.laa.v0.DrvEnable.v0 = "1"
+
+// ---- the I/O descriptor being edited (MtConfig)
+Mtc_index = 0
+Mtc_lt = "Inputs 0-7"
+Mtc_d.adr = 0x0300
+Mtc_d.size = 2
+Mtc_d.mask = 0x00FF
+Mtc_d.inv = 0x0003
+Mtc_d.type = 1
+Mtc_d.mapFlags = 0
+Mtc_md = 0
+Mtc_dTmp = Mtc_d
+_drvPdTypes = gcnew CList
+_drvPdTypes.add "UNDEF"
+_drvPdTypes.add "CC"
+_drvPdTypes.add "USB1_0"
+_drvPdTypes.add "P4C1"
+_drvPdTypes.add "P4C2"
+_drvPdTypes.add "TRC1"
+_drvPdTypes.add "TRC2"
+_drvPdTypes.add "MMAP"
