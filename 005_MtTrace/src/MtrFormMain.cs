@@ -1238,6 +1238,9 @@ string DsPath =Application.StartupPath;
             this.BufBox.Size = new System.Drawing.Size(676, 136);
             this.BufBox.TabIndex = 60;
             this.BufBox.WordWrap = false;
+            this.BufBox.KeyDown += new System.Windows.Forms.KeyEventHandler(this.BufBox_KeyDown);
+            this.BufBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.BufBox_KeyUp);
+            this.BufBox.MouseClick += new System.Windows.Forms.MouseEventHandler(this.BufBox_MouseClick);
             // 
             // pbTopMost
             // 

@@ -75,3 +75,37 @@ _drvPdTypes.add "P4C2"
 _drvPdTypes.add "TRC1"
 _drvPdTypes.add "TRC2"
 _drvPdTypes.add "MMAP"
+
+// ---- the master script as the tracer sees it (MtTrace): thread 0 runs it, MtTrace is thread 1
+smc.MasterID = 7
+smc.ThrStatus = array 2 0 3
+smc.lockedByMaster = 0
+smc.arg0 = ""
+Thread_i = 1
+dbg[0].MtLock = 0
+dbg[0].CallLevel = 2
+dbg[0].lvlsPerCallLevel = array 2 1 1
+dbg[0].stk[0].ObjId = 101
+dbg[0].stk[0].Type = 1
+dbg[0].stk[0].Name = MtApp.path & "/AppInit.ts"
+dbg[0].stk[0].ibStart = 2554
+dbg[0].stk[0].ibEnd = 2570
+dbg[0].stk[0].iLine = 80
+dbg[0].stk[1].ObjId = 102
+dbg[0].stk[1].Type = 2
+dbg[0].stk[1].Name = "jogStep"
+dbg[0].stk[1].Code = "mp_f = 100.0; MvPar; _ocNext[0] = _ocNext[0] + 1.0; mp; wait 0 3"
+dbg[0].stk[1].ibStart = 21
+dbg[0].stk[1].ibEnd = 50
+dbg[0].stk[1].iLine = 1
+dbg[0].stk[2].ObjId = 103
+dbg[0].stk[2].Type = 3
+dbg[0].stk[2].Name = ""
+dbg[0].stk[2].Code = "print _ocNext[0]"
+dbg[0].stk[2].ibStart = 0
+dbg[0].stk[2].ibEnd = 16
+dbg[0].stk[2].iLine = 1
+dbg[0].vl.counter = 3
+dbg[0].vl.speed = 12.5
+dbg[0].vl.partName = "bracket"
+dbg[0].vl.pos = array 3 10.0 20.0 0.0

@@ -501,6 +501,12 @@ struct Parser {
                 return temp(l);
             }
         }
+        // the debugger's settings of a script thread (MtTrace): "dbg[i].MtLock 1"
+        if ((last == "mtlock" || last == "breakonobjid") && atArg() && allowArgs) {
+            vector<NP> a = args(true);
+            assign(walk(base, hasBase, c, c.size(), true), need(a[0], last));
+            return nullptr;
+        }
         NP n = walk(base, hasBase, c, c.size(), false);
         if (last == "arysize" && !has(n) && parent) {
             NP pr = R(parent);

@@ -1,0 +1,141 @@
+using System.Linq;
+using System.Windows.Forms;
+using Mtasc;
+using MtTrace;
+using Xunit;
+
+namespace Tests
+{
+    public class MtTraceTests
+    {
+        static T Find<T>(Control c, string name) where T : Control
+        {
+            return (T)c.Controls.Find(name, true)[0];
+        }
+
+        static bool Shows(Control c, string text)
+        {
+            return c.Text == text || c.Controls.Cast<Control>().Any(x => Shows(x, text));
+        }
+
+        /// <summary>MtrMain.Init as Main runs it, then the trace window for a few ticks.</summary>
+        static MtrFormMain Open()
+        {
+            MtrMain.appSwitch.Level = System.Diagnostics.TraceLevel.Verbose;
+            Assert.True(MtrMain.Init());
+            var f = new MtrFormMain();
+            f.Show();
+            EdiTascApp.Pump(1200);
+            return f;
+        }
+
+        [Fact]
+        public void ShowsLevelsAndSelectedSourceOfFileLevel()
+        {
+            var f = Open();
+            try
+            {
+                Assert.Equal("smc.MasterID = 7", Find<TextBox>(f, "BufBox").SelectedText);
+                Assert.True(Shows(f, "jogStep") && Shows(f, "Macro") && Shows(f, "String"));
+                Assert.Equal(-4, MtrMain.GetMtInt("dbg[0].nothing", -4));
+                Assert.Equal("none", MtrMain.GetMtStr("*dbg[0].stk[1].ObjId", "none"));
+            }
+            finally { f.Close(); }
+        }
+
+        [Fact]
+        public void FreezeStopsDisplayAndResumeUpdatesIt()
+        {
+            var f = Open();
+            try
+            {
+                Find<Button>(f, "CmdTmrStop").PerformClick();
+                Mt.Exec("dbg[0].CallLevel = 1");
+                EdiTascApp.Pump(600);
+                Assert.True(Shows(f, "String"));
+                Find<Button>(f, "CmdTmrStop").PerformClick();
+                EdiTascApp.Pump(600);
+                Assert.False(Shows(f, "String"));
+            }
+            finally { f.Close(); }
+        }
+
+        [Fact]
+        public void StopStepAndResumeReachDebugger()
+        {
+            var f = Open();
+            try
+            {
+                Find<Button>(f, "CmdIntStop").PerformClick();
+                Assert.Equal(1, Mt.ReadInt("dbg[0].MtLock"));
+                Assert.Equal(103, Mt.ReadInt("dbg[0].BreakOnObjId"));
+                EdiTascApp.Pump(600);
+                Assert.True(Find<Button>(f, "CmdIntStep").Visible);
+
+                Find<Button>(f, "CmdIntStep").PerformClick();
+                Assert.Equal(0, Mt.ReadInt("dbg[0].MtLock"));
+                Mt.Exec("dbg[0].MtLock = 1");
+                EdiTascApp.Pump(600);
+                Find<Button>(f, "CmdIntStop").PerformClick();
+                Assert.Equal(0, Mt.ReadInt("dbg[0].MtLock"));
+                Assert.Equal(0, Mt.ReadInt("dbg[0].BreakOnObjId"));
+                EdiTascApp.Pump(600);
+                Assert.False(Find<Button>(f, "CmdIntStep").Visible);
+            }
+            finally { f.Close(); }
+        }
+
+        [Fact]
+        public void LevelShiftMovesRows()
+        {
+            var f = Open();
+            try
+            {
+                Find<Button>(f, "LineShiftR").PerformClick();
+                EdiTascApp.Pump(400);
+                Assert.False(Shows(f, "Macro"));
+                Assert.True(Shows(f, "String"));
+                Find<Button>(f, "LineShiftLL").PerformClick();
+                EdiTascApp.Pump(400);
+                Assert.True(Shows(f, "Macro"));
+            }
+            finally { f.Close(); }
+        }
+
+        [Fact]
+        public void VariableTreeListsNames()
+        {
+            var f = Open();
+            try
+            {
+                var tree = Find<TreeView>(f, "TreePanel");
+                tree.Nodes["Global"].Expand();
+                Assert.Equal(new[] { "counter", "partName", "pos", "speed" }, tree.Nodes["Global"].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(0, Mt.ReadInt("dbg[0].varCode"));
+            }
+            finally { f.Close(); }
+        }
+
+        [Fact]
+        public void ScriptWindowRunsCloseRequest()
+        {
+            var p = Gui.Start("MtTrace.exe");
+            try
+            {
+                var c = Gui.WindowCenter("MtTrace - Mtasc Trace");
+                System.Threading.Thread.Sleep(1500);
+                // BufBox, top left of the window: Shift+Ctrl+click opens the script window
+                int x = c.x - 300, y = c.y - 230;
+                Gui.Xdotool($"mousemove {x} {y} click 1");
+                System.Threading.Thread.Sleep(500);
+                Gui.Xdotool("keydown ctrl keydown shift sleep 0.3 click 1 sleep 0.3 keyup shift keyup ctrl");
+                var s = Gui.WindowCenter("MtTrace - Script");
+                Gui.Key(s.x, s.y - 20, "ctrl+a");
+                Gui.Xdotool("type --delay 10 'smc.arg0 = \"MtTrace.close\"; smc.lockedByMaster = 1'");
+                Gui.Xdotool("key ctrl+Return");
+                Assert.True(p.WaitForExit(10000));
+            }
+            finally { if (!p.HasExited) p.Kill(); }
+        }
+    }
+}
