@@ -31,6 +31,13 @@ namespace Tests
             return f;
         }
 
+        /// <summary>Closes and lets the window go, so that no stale window stays on the display.</summary>
+        public static void Close(params Form[] forms)
+        {
+            foreach (Form f in forms) { f.Close(); f.Dispose(); }
+            Pump(300);
+        }
+
         public static void Pump(int ms)
         {
             var sw = Stopwatch.StartNew();

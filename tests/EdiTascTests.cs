@@ -55,7 +55,7 @@ namespace Tests
                 Assert.Equal((int)G3View.viewCtrlMode.offsetDeltaDc, Mt.ReadInt("AppAg[0].agch.g3.vtransUP.vtMode"));
                 Assert.Equal(1.0, Mt.ReadDouble("AppAg[0].xMgr.vtransPrv.scaleFac"));
             }
-            finally { f.Close(); }
+            finally { EdiTascApp.Close(f); }
         }
 
         [Fact]
@@ -74,7 +74,7 @@ namespace Tests
                 Assert.True(pressed.Wait(5000));
                 Assert.Equal("part.nc", CAppAg.GetAg(0).FileLoaded.title);
             }
-            finally { f.Close(); }
+            finally { EdiTascApp.Close(f); }
         }
 
         [Fact]
@@ -97,7 +97,7 @@ namespace Tests
                 Assert.True(pressed.Wait(5000));
                 Assert.Equal(1, Mt.ReadInt("answer"));
             }
-            finally { main.Close(); f.Close(); }
+            finally { EdiTascApp.Close(main, f); }
         }
     }
 }

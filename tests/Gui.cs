@@ -53,11 +53,21 @@ namespace Tests
             throw new TimeoutException("No window '" + titleRegex + "'");
         }
 
-        /// <summary>With no window manager the keyboard follows the pointer: move there, then type.</summary>
-        public static void Key(int x, int y, string key)
+        /// <summary>
+        /// Moves the pointer there and gives its window the keyboard (there is no window manager,
+        /// and a closed window may have left the focus nowhere).
+        /// </summary>
+        public static void FocusAt(int x, int y)
         {
             Xdotool("mousemove " + x + " " + y);
             Thread.Sleep(300);
+            foreach (string l in Xdotool("getmouselocation --shell").Split('\n'))
+                if (l.StartsWith("WINDOW=")) Xdotool("windowfocus " + l.Substring(7));
+        }
+
+        public static void Key(int x, int y, string key)
+        {
+            FocusAt(x, y);
             Xdotool("key " + key);
         }
     }

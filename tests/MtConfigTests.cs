@@ -84,7 +84,7 @@ namespace Tests
                 Assert.Equal(5, Mt.ReadInt("MtApp.xml.MtDrv.laa.v0.aMask"));
                 Assert.Equal("1", Mt.ReadString("MtApp.xml.MtDrv.laa.v0.DrvEnable.v0"));
             }
-            finally { f.Close(); }
+            finally { EdiTascApp.Close(f); }
         }
 
         [Fact]
@@ -126,7 +126,7 @@ namespace Tests
                 Assert.Equal(0x300, Mt.ReadInt("Mtc_d.adr"));
                 Assert.Equal("CC", Mt.ReadString("*_drvPdTypes[Mtc_d.type]"));
             }
-            finally { f.Close(); }
+            finally { EdiTascApp.Close(f); }
         }
 
         [Fact]
@@ -150,7 +150,7 @@ namespace Tests
                 // register 0x01 in the low byte, inverted bits 0 and 1, masked to 8 bits: 0b10
                 Assert.Equal("01000000", shown);
             }
-            finally { f.Close(); }
+            finally { EdiTascApp.Close(f); }
         }
 
         [Fact]
@@ -170,7 +170,7 @@ namespace Tests
                     Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(2, pb.Height / 4).ToArgb());
                 }
             }
-            finally { f.Close(); }
+            finally { EdiTascApp.Close(f); }
         }
     }
 }

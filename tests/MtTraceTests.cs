@@ -40,7 +40,7 @@ namespace Tests
                 Assert.Equal(-4, MtrMain.GetMtInt("dbg[0].nothing", -4));
                 Assert.Equal("none", MtrMain.GetMtStr("*dbg[0].stk[1].ObjId", "none"));
             }
-            finally { f.Close(); }
+            finally { EdiTascApp.Close(f); }
         }
 
         [Fact]
@@ -57,7 +57,7 @@ namespace Tests
                 EdiTascApp.Pump(600);
                 Assert.False(Shows(f, "String"));
             }
-            finally { f.Close(); }
+            finally { EdiTascApp.Close(f); }
         }
 
         [Fact]
@@ -82,7 +82,7 @@ namespace Tests
                 EdiTascApp.Pump(600);
                 Assert.False(Find<Button>(f, "CmdIntStep").Visible);
             }
-            finally { f.Close(); }
+            finally { EdiTascApp.Close(f); }
         }
 
         [Fact]
@@ -99,7 +99,7 @@ namespace Tests
                 EdiTascApp.Pump(400);
                 Assert.True(Shows(f, "Macro"));
             }
-            finally { f.Close(); }
+            finally { EdiTascApp.Close(f); }
         }
 
         [Fact]
@@ -113,7 +113,7 @@ namespace Tests
                 Assert.Equal(new[] { "counter", "partName", "pos", "speed" }, tree.Nodes["Global"].Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal(0, Mt.ReadInt("dbg[0].varCode"));
             }
-            finally { f.Close(); }
+            finally { EdiTascApp.Close(f); }
         }
 
         [Fact]
@@ -126,7 +126,8 @@ namespace Tests
                 System.Threading.Thread.Sleep(1500);
                 // BufBox, top left of the window: Shift+Ctrl+click opens the script window
                 int x = c.x - 300, y = c.y - 230;
-                Gui.Xdotool($"mousemove {x} {y} click 1");
+                Gui.FocusAt(x, y);
+                Gui.Xdotool("click 1");
                 System.Threading.Thread.Sleep(500);
                 Gui.Xdotool("keydown ctrl keydown shift sleep 0.3 click 1 sleep 0.3 keyup shift keyup ctrl");
                 var s = Gui.WindowCenter("MtTrace - Script");
