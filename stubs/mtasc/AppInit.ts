@@ -48,6 +48,61 @@ AppAg[0].objMax = array 3 100.0 100.0 0.0
 AppAg[0].agch.fag.ocRead = array 3 0.0
 _ocNext = array 3 0.0
 
+// jog window: steps, the chosen step, speeds in mm/s
+AppAg[0].xMgr.jogGUI.jstat = 0
+AppAg[0].xMgr.jogGUI.jstatRq = 0
+AppAg[0].xMgr.jogGui.js.step = array 5 100.0 10.0 1.0 0.1 0.01
+AppAg[0].xMgr.jogGui.js.si = 2
+AppAg[0].xMgr.jogGui.js.speedSlow = array 3 2.0
+AppAg[0].xMgr.jogGui.js.speedFast = array 3 20.0
+AppAg[0].xMgr.jogGui.js.accel = 500.0
+AppAg[0].xMgr.jogWheel.js.speedFast = 20.0
+AppAg[0].xMgr.jogWheel.js.accel = 500.0
+
+// a display sheet of the group: flags 4 label, 2 entry; low bits alignment
+sheet1.title = "Axis Group 0"
+sheet1.bobj => AppAg[0]
+sheet1.rows = 2
+sheet1.cols = 3
+sheet1.updateRq = 0
+sheet1.getdflags[0] = array 3 4 4 4
+sheet1.getdflags[1] = array 3 6 2 2
+sheet1.getStr[0] = gcnew CList
+sheet1.getStr[0].add "X"
+sheet1.getStr[0].add "Y"
+sheet1.getStr[0].add "Z"
+sheet1.getStr[1] = gcnew CList
+sheet1.getStr[1].add "0.000"
+sheet1.getStr[1].add "0.000"
+sheet1.getStr[1].add "0.000"
+
+// TCP client object: a server on this machine
+tcpcl.id = 1
+tcpcl.ipaddress = "127.0.0.1"
+tcpcl.port = 8001
+tcpcl.status = 0
+tcpcl.readCnt = 0
+tcpcl.splitSep = 0
+tcpcl.sendRq = 0
+tcpcl.sendBuf = ""
+
+// texts of the dialogs
+MtAppx.getLocText["OcTrans.Title"] = "Coordinate Systems"
+MtAppx.getLocText["OcTrans.CoordSys"] = "Coordinate system"
+MtAppx.getLocText["OcTrans.SetpointCoord"] = "Teach: set position"
+MtAppx.getLocText[".description"] = "Description"
+MtAppx.getLocText[".tool"] = "Tool"
+MtAppx.getLocText[".btnOK"] = "OK"
+MtAppx.getLocText[".btnAbort"] = "Cancel"
+MtAppx.getLocText["Jog.FormHanddrive"] = "Jog"
+MtAppx.getLocText["Jog.lblFastTip"] = "Ctrl: slow / fast"
+MtAppx.getLocText["Jog.lblStepDist"] = "Step"
+MtAppx.getLocText["Jog.lblSpeed"] = "Speed"
+MtAppx.getLocText["Jog.rbSpeedSlow"] = "slow "
+MtAppx.getLocText["Jog.rbSpeedFast"] = "fast "
+MtAppx.getLocText["Jog.btnApplyPos"] = "Apply"
+MtAppx.getLocText["Jog.btnClose"] = "Close"
+
 // ---- drive (MtConfig): linear axes and the trace of axis 0
 drv.laa.vdim = 3
 drv.laa.aMask = 0x0007
@@ -88,9 +143,9 @@ dbg[0].lvlsPerCallLevel = array 2 1 1
 dbg[0].stk[0].ObjId = 101
 dbg[0].stk[0].Type = 1
 dbg[0].stk[0].Name = MtApp.path & "/AppInit.ts"
-dbg[0].stk[0].ibStart = 2554
-dbg[0].stk[0].ibEnd = 2570
-dbg[0].stk[0].iLine = 80
+dbg[0].stk[0].ibStart = 4416
+dbg[0].stk[0].ibEnd = 4432
+dbg[0].stk[0].iLine = 135
 dbg[0].stk[1].ObjId = 102
 dbg[0].stk[1].Type = 2
 dbg[0].stk[1].Name = "jogStep"

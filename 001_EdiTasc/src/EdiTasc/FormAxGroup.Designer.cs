@@ -36,6 +36,13 @@ namespace EdiTasc
             this.tsmiModeShift = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiModeRotate = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiModeSize = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiOcTrans = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiJog = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiTerminal = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiSheet = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiTcpClient = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiTestGraphic = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmiDialogs = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.tsddbtnViewMouseMode = new System.Windows.Forms.ToolStripDropDownButton();
             this.panelTop = new System.Windows.Forms.Panel();
@@ -57,7 +64,7 @@ namespace EdiTasc
             // 
             // menuStrip1
             // 
-            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiFile, this.tsmiView });
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiFile, this.tsmiView, this.tsmiDialogs });
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.TabIndex = 0;
             // 
@@ -165,6 +172,48 @@ namespace EdiTasc
             this.tsmiModeSize.Name = "tsmiModeSize";
             this.tsmiModeSize.Text = "Size";
             this.tsmiModeSize.Click += new System.EventHandler(this.tsmiModeSize_Click);
+            // 
+            // tsmiDialogs
+            // 
+            this.tsmiDialogs.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.tsmiOcTrans, this.tsmiJog, this.tsmiTerminal, this.tsmiSheet, this.tsmiTcpClient, this.tsmiTestGraphic });
+            this.tsmiDialogs.Name = "tsmiDialogs";
+            this.tsmiDialogs.Text = "Dialogs";
+            // 
+            // tsmiOcTrans
+            // 
+            this.tsmiOcTrans.Name = "tsmiOcTrans";
+            this.tsmiOcTrans.Text = "Coordinate Systems...";
+            this.tsmiOcTrans.Click += new System.EventHandler(this.tsmiOcTrans_Click);
+            // 
+            // tsmiJog
+            // 
+            this.tsmiJog.Name = "tsmiJog";
+            this.tsmiJog.Text = "Jog...";
+            this.tsmiJog.Click += new System.EventHandler(this.tsmiJog_Click);
+            // 
+            // tsmiTerminal
+            // 
+            this.tsmiTerminal.Name = "tsmiTerminal";
+            this.tsmiTerminal.Text = "Command Terminal...";
+            this.tsmiTerminal.Click += new System.EventHandler(this.tsmiTerminal_Click);
+            // 
+            // tsmiSheet
+            // 
+            this.tsmiSheet.Name = "tsmiSheet";
+            this.tsmiSheet.Text = "Sheet Display...";
+            this.tsmiSheet.Click += new System.EventHandler(this.tsmiSheet_Click);
+            // 
+            // tsmiTcpClient
+            // 
+            this.tsmiTcpClient.Name = "tsmiTcpClient";
+            this.tsmiTcpClient.Text = "TCP Client...";
+            this.tsmiTcpClient.Click += new System.EventHandler(this.tsmiTcpClient_Click);
+            // 
+            // tsmiTestGraphic
+            // 
+            this.tsmiTestGraphic.Name = "tsmiTestGraphic";
+            this.tsmiTestGraphic.Text = "Test Graphic...";
+            this.tsmiTestGraphic.Click += new System.EventHandler(this.tsmiTestGraphic_Click);
             // 
             // toolStrip1
             // 
@@ -299,6 +348,13 @@ namespace EdiTasc
         private System.Windows.Forms.ToolStripMenuItem tsmiModeShift;
         private System.Windows.Forms.ToolStripMenuItem tsmiModeRotate;
         private System.Windows.Forms.ToolStripMenuItem tsmiModeSize;
+        private System.Windows.Forms.ToolStripMenuItem tsmiOcTrans;
+        private System.Windows.Forms.ToolStripMenuItem tsmiJog;
+        private System.Windows.Forms.ToolStripMenuItem tsmiTerminal;
+        private System.Windows.Forms.ToolStripMenuItem tsmiSheet;
+        private System.Windows.Forms.ToolStripMenuItem tsmiTcpClient;
+        private System.Windows.Forms.ToolStripMenuItem tsmiTestGraphic;
+        private System.Windows.Forms.ToolStripMenuItem tsmiDialogs;
         private System.Windows.Forms.ToolStrip toolStrip1;
         public System.Windows.Forms.ToolStripDropDownButton tsddbtnViewMouseMode;
         private System.Windows.Forms.Panel panelTop;

@@ -68,6 +68,9 @@ namespace EdiTasc
         private void timer1_Tick(object sender, EventArgs e)
         {
             g3view.timer_Tick();
+            // The engine asks for the jog window with bit 4 of jstatRq; jstat bit 4 says it is open.
+            if (Mt.ReadInt(appAg.ag + ".xMgr.jogGUI.jstatRq and 4") != 0 && Mt.ReadInt(appAg.ag + ".xMgr.jogGUI.jstat and 4") == 0)
+                tsmiJog_Click(null, null);
         }
 
         private void pboxImage_SizeChanged(object sender, EventArgs e)
@@ -183,6 +186,38 @@ namespace EdiTasc
             {
                 MessageBox.Show(this, ex.Message, "Open File");
             }
+        }
+
+        private void tsmiOcTrans_Click(object sender, EventArgs e)
+        {
+            new FormOcTrans(ref appAg).Show(this);
+        }
+
+        private void tsmiJog_Click(object sender, EventArgs e)
+        {
+            if (Mt.ReadInt(appAg.ag + ".xMgr.jogGUI.jstat and 4") == 0) new FormHanddrive(appAg.agi).Show(this);
+        }
+
+        private void tsmiTerminal_Click(object sender, EventArgs e)
+        {
+            new FormMtascTerminal(ref appAg).Show(this);
+        }
+
+        private void tsmiSheet_Click(object sender, EventArgs e)
+        {
+            new FormMtSheetDisplay().Show(this);
+        }
+
+        private void tsmiTcpClient_Click(object sender, EventArgs e)
+        {
+            string name = "tcpcl";
+            if (TmLib.InputBox("TCP Client", "Engine object (blank: none)", ref name) == DialogResult.OK)
+                new FormTcpClient(name.Trim()).Show(this);
+        }
+
+        private void tsmiTestGraphic_Click(object sender, EventArgs e)
+        {
+            new FormTestGraphic().Show(this);
         }
 
         private void tsmiExit_Click(object sender, EventArgs e)
