@@ -48,6 +48,24 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// Runs the program's message loop on main while input works from another thread, as a
+        /// user does; main closes when input is done. (Mono raises PreviewKeyDown only there.)
+        /// </summary>
+        public static void RunWhile(Form main, Action input)
+        {
+            Exception error = null;
+            var t = Task.Run(() =>
+            {
+                try { Thread.Sleep(300); input(); }
+                catch (Exception e) { error = e; }
+                finally { main.BeginInvoke((MethodInvoker)main.Close); }
+            });
+            Application.Run(main);
+            t.Wait();
+            if (error != null) throw error;
+        }
+
         /// <summary>Presses a key in the window that will open, while this thread is held by it.</summary>
         public static Task PressWhenShown(string title, string key)
         {

@@ -139,7 +139,8 @@ namespace EdiTasc
 			{
 				while(true)
 				{
-					if(connectRq && (status==STOP || status==ERROR))
+					// status follows statusRq only on the timer's tick: a connection just made must not be made again
+					if(connectRq && (status==STOP || status==ERROR) && statusRq!=CONNECTED)
 					{
 						statusRq = CONNECTING;
 						try

@@ -161,8 +161,10 @@ namespace Obdalia
             public void CsListUpdate(ComboBox cbb)
             {
                 Read();
+                // A new data source selects its first item, and the combo's handler tells the engine.
+                int i = iOcTrans;
                 cbb.DataSource = csList;
-                cbb.SelectedIndex = iOcTrans;
+                cbb.SelectedIndex = i;
             }
         }
 

@@ -1,0 +1,221 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+using EdiTasc;
+using Mtasc;
+using Obdalia;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Each dialog opened from the group window's menu, as a user opens it.</summary>
+    public class EdiTascDialogTests
+    {
+        static void Menu(FormAxGroup f, string item)
+        {
+            f.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripItem>()).First(i => i.Name == item).PerformClick();
+        }
+
+        static T Open<T>(FormAxGroup f, string menuItem) where T : Form
+        {
+            Menu(f, menuItem);
+            EdiTascApp.Pump(500);
+            return Application.OpenForms.OfType<T>().Single();
+        }
+
+        static T Find<T>(Control c, string name) where T : Control
+        {
+            return (T)c.Controls.Find(name, true)[0];
+        }
+
+        static Point Center(Control c)
+        {
+            return c.PointToScreen(new Point(c.Width / 2, c.Height / 2));
+        }
+
+        [Fact]
+        public void CoordinateSystemOffsetsTeachAndCancel()
+        {
+            var f = EdiTascApp.OpenGroup();
+            try
+            {
+                var d = Open<FormOcTrans>(f, "tsmiOcTrans");
+                Assert.False(f.Enabled);
+                Find<ComboBox>(d, "cbbCoordSystem").SelectedIndex = 2;
+                Assert.Equal(2, Mt.ReadInt("AppAg[0].iOcTrans"));
+                var tb0 = Find<TextBox>(d, "tboxOfs0");
+                var ofs = d.Controls.OfType<TextBox>().Where(t => t.Visible && t.Top == tb0.Top).OrderBy(t => t.Left).ToArray();
+                Assert.Equal("10.000", ofs[0].Text);
+                ofs[0].Text = "15";
+                Find<TextBox>(d, "tboxOcText").Text = "Vice \"left\"";
+                Find<Button>(d, "buttonOk").PerformClick();
+                EdiTascApp.Pump(300);
+                Assert.Equal(15.0, Mt.ReadDouble("AppAg[0].ocTrans[2].ofs[0]"));
+                Assert.Equal("Vice 'left'", Mt.ReadString("AppAg[0].ocTrans[2].text"));
+                Assert.Equal("Vice 'left'", f.cbbCoordSys.Text);
+                Assert.True(f.Enabled);
+
+                // teach: the typed value is the position wanted at the current reading
+                Mt.Exec("AppAg[0].agch.fag.ocRead[0] = 25.0");
+                d = Open<FormOcTrans>(f, "tsmiOcTrans");
+                Find<RadioButton>(d, "rbtSetPosition").Checked = true;
+                ofs = d.Controls.OfType<TextBox>().Where(t => t.Visible && t.Top == tb0.Top).OrderBy(t => t.Left).ToArray();
+                Assert.Equal("25.000", ofs[0].Text);
+                ofs[0].Text = "20";
+                Find<Button>(d, "buttonOk").PerformClick();
+                EdiTascApp.Pump(300);
+                Assert.Equal(20.0, Mt.ReadDouble("AppAg[0].ocTrans[2].ofs[0]"));
+
+                d = Open<FormOcTrans>(f, "tsmiOcTrans");
+                Find<ComboBox>(d, "cbbCoordSystem").SelectedIndex = 3;
+                Assert.Equal(3, Mt.ReadInt("AppAg[0].iOcTrans"));
+                Find<Button>(d, "buttonCancel").PerformClick();
+                EdiTascApp.Pump(300);
+                Assert.Equal(2, Mt.ReadInt("AppAg[0].iOcTrans"));
+            }
+            finally { EdiTascApp.Close(f); }
+        }
+
+        [Fact]
+        public void JogOpensOnRequestStepsHoldsAndClosesOnRequest()
+        {
+            var f = EdiTascApp.OpenGroup();
+            try
+            {
+                Mt.Exec("AppAg[0].xMgr.jogGUI.jstatRq = AppAg[0].xMgr.jogGUI.jstatRq or 4");
+                EdiTascApp.Pump(800);
+                var d = Application.OpenForms.OfType<FormHanddrive>().Single();
+                Assert.Equal(4, Mt.ReadInt("AppAg[0].xMgr.jogGUI.jstat and 4"));
+                EdiTascApp.Pump(500);
+
+                Point xPlus = Center(Find<Button>(d, "buttonXRight"));
+                Gui.Xdotool($"mousemove {xPlus.X} {xPlus.Y} click 1");
+                EdiTascApp.Pump(600);
+                Assert.Equal(1.0, Mt.ReadDouble("_ocNext[0]"));
+
+                Gui.Xdotool($"mousedown 1");
+                EdiTascApp.Pump(700);
+                Gui.Xdotool($"mouseup 1");
+                EdiTascApp.Pump(500);
+                Assert.Equal(10001.0, Mt.ReadDouble("_ocNext[0]"));
+
+                var slow = Find<TextBox>(d, "textBoxSpeedSlow");
+                slow.Focus();
+                slow.Text = "3.5";
+                Find<ComboBox>(d, "cbbDistance").Focus();
+                EdiTascApp.Pump(200);
+                Assert.Equal(3.5, Mt.ReadDouble("AppAg[0].xMgr.jogGui.js.speedSlow[0]"));
+
+                Mt.Exec("AppAg[0].xMgr.jogGUI.jstatRq = AppAg[0].xMgr.jogGUI.jstatRq or 8");
+                EdiTascApp.Pump(800);
+                Assert.Empty(Application.OpenForms.OfType<FormHanddrive>());
+                Assert.Equal(0, Mt.ReadInt("AppAg[0].xMgr.jogGUI.jstat and 4"));
+                Assert.Equal(0, Mt.ReadInt("AppAg[0].xMgr.jogGUI.jstatRq"));
+            }
+            finally { EdiTascApp.Close(f); }
+        }
+
+        [Fact]
+        public void TerminalLineRunsWithCtrlEnter()
+        {
+            var f = EdiTascApp.OpenGroup();
+            string printed = null;
+            EdiTascApp.RunWhile(f, () =>
+            {
+                Point p = Point.Empty;
+                f.Invoke((MethodInvoker)(() => Menu(f, "tsmiTerminal")));
+                System.Threading.Thread.Sleep(800);
+                f.Invoke((MethodInvoker)(() =>
+                {
+                    var tb = Find<TextBox>(Application.OpenForms.OfType<FormMtascTerminal>().Single(), "textBoxScripting");
+                    p = tb.PointToScreen(new Point(40, 8));
+                }));
+                Gui.FocusAt(p.X, p.Y);
+                Gui.Xdotool("click 1 sleep 0.3 type --delay 10 'AppAg[0].print \"from terminal\"'");
+                Gui.Xdotool("key ctrl+Return");
+                System.Threading.Thread.Sleep(1000);
+                f.Invoke((MethodInvoker)(() => printed = Find<TextBox>(f, "tbPrint").Text));
+            });
+            EdiTascApp.Close(f);
+            Assert.Contains("from terminal", printed);
+        }
+
+        [Fact]
+        public void SheetShowsCellsAndRefreshes()
+        {
+            var f = EdiTascApp.OpenGroup();
+            try
+            {
+                var d = Open<FormMtSheetDisplay>(f, "tsmiSheet");
+                var name = Find<TextBox>(d, "tbDspSheet");
+                name.Text = "sheet1";
+                Point p = Center(name);
+                Gui.Key(p.X, p.Y, "Return");
+                EdiTascApp.Pump(500);
+                Assert.Equal("Axis Group 0", d.Text);
+                Assert.Equal("AppAg[0]", Find<TextBox>(d, "tbObjName").Text);
+                Assert.Equal(new[] { "X", "Y", "Z" }, d.Controls.OfType<Label>().Where(l => l.Visible && l.Text.Length == 1).OrderBy(l => l.Left).Select(l => l.Text));
+
+                Mt.Exec("sheet1.getStr[0][1] = \"Y2\"; sheet1.updateRq = 1");
+                EdiTascApp.Pump(1500);
+                Assert.Contains(d.Controls.OfType<Label>(), l => l.Text == "Y2");
+                Assert.Equal(0, Mt.ReadInt("sheet1.updateRq"));
+                EdiTascApp.Close(d);
+            }
+            finally { EdiTascApp.Close(f); }
+        }
+
+        [Fact]
+        public void TcpClientConnectsSendsAndReceives()
+        {
+            var f = EdiTascApp.OpenGroup();
+            var server = new TcpListener(IPAddress.Loopback, Mt.ReadInt("tcpcl.port"));
+            server.Start();
+            try
+            {
+                var ok = EdiTascApp.PressWhenShown("^TCP Client$", "Return");
+                Menu(f, "tsmiTcpClient");
+                Assert.True(ok.Wait(10000));
+                var accept = server.AcceptTcpClientAsync();
+                for (int i = 0; i < 50 && !accept.IsCompleted; i++) EdiTascApp.Pump(100);
+                var peer = accept.Result.GetStream();
+                EdiTascApp.Pump(800);
+                Assert.Equal(2, Mt.ReadInt("tcpcl.status"));
+
+                var b = Encoding.ASCII.GetBytes("hello");
+                peer.Write(b, 0, b.Length);
+                EdiTascApp.Pump(1200);
+                Assert.Equal("hello", Mt.ReadString("tcpcl.readBuf[0]"));
+                Assert.Equal(1, Mt.ReadInt("tcpcl.readCnt"));
+
+                var d = Application.OpenForms.OfType<FormTcpClient>().Single();
+                Find<TextBox>(d, "tbToSend").Text = "ping";
+                Find<Button>(d, "btnSend").PerformClick();
+                var buf = new byte[16];
+                int n = peer.Read(buf, 0, buf.Length);
+                Assert.Equal("ping", Encoding.ASCII.GetString(buf, 0, n));
+                EdiTascApp.Close(d);
+            }
+            finally { server.Stop(); EdiTascApp.Close(f); }
+        }
+
+        [Fact]
+        public void TestGraphicDrawsLine()
+        {
+            var f = EdiTascApp.OpenGroup();
+            try
+            {
+                var d = Open<FormTestGraphic>(f, "tsmiTestGraphic");
+                Find<Button>(d, "button1").PerformClick();
+                var img = (Bitmap)Find<PictureBox>(d, "pictureBox1").Image;
+                Assert.Equal(Color.Red.ToArgb(), img.GetPixel(50, 50).ToArgb());
+                EdiTascApp.Close(d);
+            }
+            finally { EdiTascApp.Close(f); }
+        }
+    }
+}
