@@ -27,11 +27,6 @@ namespace Tests
             return Application.OpenForms.OfType<T>().Single();
         }
 
-        static T Find<T>(Control c, string name) where T : Control
-        {
-            return (T)c.Controls.Find(name, true)[0];
-        }
-
         static Point Center(Control c)
         {
             return c.PointToScreen(new Point(c.Width / 2, c.Height / 2));
@@ -45,14 +40,14 @@ namespace Tests
             {
                 var d = Open<FormOcTrans>(f, "tsmiOcTrans");
                 Assert.False(f.Enabled);
-                Find<ComboBox>(d, "cbbCoordSystem").SelectedIndex = 2;
+                Gui.Find<ComboBox>(d, "cbbCoordSystem").SelectedIndex = 2;
                 Assert.Equal(2, Mt.ReadInt("AppAg[0].iOcTrans"));
-                var tb0 = Find<TextBox>(d, "tboxOfs0");
+                var tb0 = Gui.Find<TextBox>(d, "tboxOfs0");
                 var ofs = d.Controls.OfType<TextBox>().Where(t => t.Visible && t.Top == tb0.Top).OrderBy(t => t.Left).ToArray();
                 Assert.Equal("10.000", ofs[0].Text);
                 ofs[0].Text = "15";
-                Find<TextBox>(d, "tboxOcText").Text = "Vice \"left\"";
-                Find<Button>(d, "buttonOk").PerformClick();
+                Gui.Find<TextBox>(d, "tboxOcText").Text = "Vice \"left\"";
+                Gui.Find<Button>(d, "buttonOk").PerformClick();
                 EdiTascApp.Pump(300);
                 Assert.Equal(15.0, Mt.ReadDouble("AppAg[0].ocTrans[2].ofs[0]"));
                 Assert.Equal("Vice 'left'", Mt.ReadString("AppAg[0].ocTrans[2].text"));
@@ -62,18 +57,18 @@ namespace Tests
                 // teach: the typed value is the position wanted at the current reading
                 Mt.Exec("AppAg[0].agch.fag.ocRead[0] = 25.0");
                 d = Open<FormOcTrans>(f, "tsmiOcTrans");
-                Find<RadioButton>(d, "rbtSetPosition").Checked = true;
+                Gui.Find<RadioButton>(d, "rbtSetPosition").Checked = true;
                 ofs = d.Controls.OfType<TextBox>().Where(t => t.Visible && t.Top == tb0.Top).OrderBy(t => t.Left).ToArray();
                 Assert.Equal("25.000", ofs[0].Text);
                 ofs[0].Text = "20";
-                Find<Button>(d, "buttonOk").PerformClick();
+                Gui.Find<Button>(d, "buttonOk").PerformClick();
                 EdiTascApp.Pump(300);
                 Assert.Equal(20.0, Mt.ReadDouble("AppAg[0].ocTrans[2].ofs[0]"));
 
                 d = Open<FormOcTrans>(f, "tsmiOcTrans");
-                Find<ComboBox>(d, "cbbCoordSystem").SelectedIndex = 3;
+                Gui.Find<ComboBox>(d, "cbbCoordSystem").SelectedIndex = 3;
                 Assert.Equal(3, Mt.ReadInt("AppAg[0].iOcTrans"));
-                Find<Button>(d, "buttonCancel").PerformClick();
+                Gui.Find<Button>(d, "buttonCancel").PerformClick();
                 EdiTascApp.Pump(300);
                 Assert.Equal(2, Mt.ReadInt("AppAg[0].iOcTrans"));
             }
@@ -92,7 +87,7 @@ namespace Tests
                 Assert.Equal(4, Mt.ReadInt("AppAg[0].xMgr.jogGUI.jstat and 4"));
                 EdiTascApp.Pump(500);
 
-                Point xPlus = Center(Find<Button>(d, "buttonXRight"));
+                Point xPlus = Center(Gui.Find<Button>(d, "buttonXRight"));
                 Gui.Xdotool($"mousemove {xPlus.X} {xPlus.Y} click 1");
                 EdiTascApp.Pump(600);
                 Assert.Equal(1.0, Mt.ReadDouble("_ocNext[0]"));
@@ -103,10 +98,10 @@ namespace Tests
                 EdiTascApp.Pump(500);
                 Assert.Equal(10001.0, Mt.ReadDouble("_ocNext[0]"));
 
-                var slow = Find<TextBox>(d, "textBoxSpeedSlow");
+                var slow = Gui.Find<TextBox>(d, "textBoxSpeedSlow");
                 slow.Focus();
                 slow.Text = "3.5";
-                Find<ComboBox>(d, "cbbDistance").Focus();
+                Gui.Find<ComboBox>(d, "cbbDistance").Focus();
                 EdiTascApp.Pump(200);
                 Assert.Equal(3.5, Mt.ReadDouble("AppAg[0].xMgr.jogGui.js.speedSlow[0]"));
 
@@ -131,14 +126,14 @@ namespace Tests
                 System.Threading.Thread.Sleep(800);
                 f.Invoke((MethodInvoker)(() =>
                 {
-                    var tb = Find<TextBox>(Application.OpenForms.OfType<FormMtascTerminal>().Single(), "textBoxScripting");
+                    var tb = Gui.Find<TextBox>(Application.OpenForms.OfType<FormMtascTerminal>().Single(), "textBoxScripting");
                     p = tb.PointToScreen(new Point(40, 8));
                 }));
                 Gui.FocusAt(p.X, p.Y);
                 Gui.Xdotool("click 1 sleep 0.3 type --delay 10 'AppAg[0].print \"from terminal\"'");
                 Gui.Xdotool("key ctrl+Return");
                 System.Threading.Thread.Sleep(1000);
-                f.Invoke((MethodInvoker)(() => printed = Find<TextBox>(f, "tbPrint").Text));
+                f.Invoke((MethodInvoker)(() => printed = Gui.Find<TextBox>(f, "tbPrint").Text));
             });
             EdiTascApp.Close(f);
             Assert.Contains("from terminal", printed);
@@ -151,13 +146,13 @@ namespace Tests
             try
             {
                 var d = Open<FormMtSheetDisplay>(f, "tsmiSheet");
-                var name = Find<TextBox>(d, "tbDspSheet");
+                var name = Gui.Find<TextBox>(d, "tbDspSheet");
                 name.Text = "sheet1";
                 Point p = Center(name);
                 Gui.Key(p.X, p.Y, "Return");
                 EdiTascApp.Pump(500);
                 Assert.Equal("Axis Group 0", d.Text);
-                Assert.Equal("AppAg[0]", Find<TextBox>(d, "tbObjName").Text);
+                Assert.Equal("AppAg[0]", Gui.Find<TextBox>(d, "tbObjName").Text);
                 Assert.Equal(new[] { "X", "Y", "Z" }, d.Controls.OfType<Label>().Where(l => l.Visible && l.Text.Length == 1).OrderBy(l => l.Left).Select(l => l.Text));
 
                 Mt.Exec("sheet1.getStr[0][1] = \"Y2\"; sheet1.updateRq = 1");
@@ -193,8 +188,8 @@ namespace Tests
                 Assert.Equal(1, Mt.ReadInt("tcpcl.readCnt"));
 
                 var d = Application.OpenForms.OfType<FormTcpClient>().Single();
-                Find<TextBox>(d, "tbToSend").Text = "ping";
-                Find<Button>(d, "btnSend").PerformClick();
+                Gui.Find<TextBox>(d, "tbToSend").Text = "ping";
+                Gui.Find<Button>(d, "btnSend").PerformClick();
                 var buf = new byte[16];
                 int n = peer.Read(buf, 0, buf.Length);
                 Assert.Equal("ping", Encoding.ASCII.GetString(buf, 0, n));
@@ -210,8 +205,8 @@ namespace Tests
             try
             {
                 var d = Open<FormTestGraphic>(f, "tsmiTestGraphic");
-                Find<Button>(d, "button1").PerformClick();
-                var img = (Bitmap)Find<PictureBox>(d, "pictureBox1").Image;
+                Gui.Find<Button>(d, "button1").PerformClick();
+                var img = (Bitmap)Gui.Find<PictureBox>(d, "pictureBox1").Image;
                 Assert.Equal(Color.Red.ToArgb(), img.GetPixel(50, 50).ToArgb());
                 EdiTascApp.Close(d);
             }

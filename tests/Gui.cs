@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace Tests
 {
@@ -18,6 +19,11 @@ namespace Tests
             var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Bin, exe) + "\" " + string.Join(" ", Array.ConvertAll(args, a => "\"" + a + "\"")))
             { UseShellExecute = false, WorkingDirectory = Bin };
             return Process.Start(psi);
+        }
+
+        public static T Find<T>(Control c, string name) where T : Control
+        {
+            return (T)c.Controls.Find(name, true)[0];
         }
 
         public static string Xdotool(string args)

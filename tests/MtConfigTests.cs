@@ -11,11 +11,6 @@ namespace Tests
 {
     public class MtConfigTests
     {
-        static T Find<T>(Control c, string name) where T : Control
-        {
-            return (T)c.Controls.Find(name, true)[0];
-        }
-
         /// <summary>Program.Init as Main runs it, then Form1 shown and a tree node clicked as a user would.</summary>
         static Form1 Open()
         {
@@ -28,7 +23,7 @@ namespace Tests
 
         static void ClickNode(Form1 f, string name)
         {
-            var tv = Find<TreeView>(f, "treeView1");
+            var tv = Gui.Find<TreeView>(f, "treeView1");
             var n = tv.Nodes.Find(name, true)[0];
             Point p = tv.PointToScreen(new Point(n.Bounds.X + 5, n.Bounds.Y + n.Bounds.Height / 2));
             Gui.Xdotool($"mousemove {p.X} {p.Y} click 1");
@@ -67,17 +62,17 @@ namespace Tests
                 ClickNode(f, "nodeAxes");
                 EdiTascApp.Pump(500);
                 var panel = Application.OpenForms.OfType<LaaAxes>().Single();
-                Find<NumericUpDown>(panel, "updnVdim").Value = 2;
-                Find<TextBox>(panel, "txtAMask").Text = "0005";
+                Gui.Find<NumericUpDown>(panel, "updnVdim").Value = 2;
+                Gui.Find<TextBox>(panel, "txtAMask").Text = "0005";
                 Assert.False(panel.Controls.OfType<CheckBox>().Single(c => c.Visible && c.Text == "1").Checked);
 
                 var no = EdiTascApp.PressWhenShown("^Warning$", "Tab Return");
-                Find<Button>(panel, "button1").PerformClick();
+                Gui.Find<Button>(panel, "button1").PerformClick();
                 Assert.True(no.Wait(5000));
                 Assert.Equal(0, Mt.ReadInt("MtApp.xml.MtDrv.laa.v0.vDim"));
 
                 var yes = EdiTascApp.PressWhenShown("^Warning$", "Return");
-                Find<Button>(panel, "button1").PerformClick();
+                Gui.Find<Button>(panel, "button1").PerformClick();
                 Assert.True(yes.Wait(5000));
                 Assert.Equal(2, Mt.ReadInt("MtApp.xml.MtDrv.laa.v0.vDim"));
                 Assert.Equal(3, Mt.ReadInt("MtApp.xml.MtDrv.laa.v0.vDimPrv"));
@@ -99,11 +94,11 @@ namespace Tests
                     d.Invoke((MethodInvoker)(() =>
                     {
                         Assert.Equal("Output Descriptor 0", d.Text);
-                        Find<TextBox>(d, "txtAddress").Text = "0310";
-                        Find<TextBox>(d, "txtLabel").Text = "Out \"A\"";
-                        Find<RadioButton>(d, "rbP4C1").Checked = true;
-                        Find<CheckBox>(d, "chkMemBackup").Checked = true;
-                        var lbVal0 = Find<Label>(d, "lbVal0");
+                        Gui.Find<TextBox>(d, "txtAddress").Text = "0310";
+                        Gui.Find<TextBox>(d, "txtLabel").Text = "Out \"A\"";
+                        Gui.Find<RadioButton>(d, "rbP4C1").Checked = true;
+                        Gui.Find<CheckBox>(d, "chkMemBackup").Checked = true;
+                        var lbVal0 = Gui.Find<Label>(d, "lbVal0");
                         var b = lbVal0.Parent.Controls.OfType<Label>().Single(l => l.Tag is int && (int)l.Tag == 0 && l.Top == lbVal0.Top);
                         bit0 = b.PointToScreen(new Point(b.Width / 2, b.Height / 2));
                     }));
@@ -118,7 +113,7 @@ namespace Tests
                     System.Threading.Thread.Sleep(800);
                     Assert.Equal(0x01, Mt.ReadInt("in Mtc_dTmp"));
 
-                    d.Invoke((MethodInvoker)(() => Find<Button>(d, "button1").PerformClick()));
+                    d.Invoke((MethodInvoker)(() => Gui.Find<Button>(d, "button1").PerformClick()));
                 });
                 ClickNode(f, "nodeOutput");
                 EdiTascApp.Pump(300);
@@ -139,7 +134,7 @@ namespace Tests
                 string shown = null;
                 var inside = InDialog<HwEditIOData>(d => d.Invoke((MethodInvoker)(() =>
                 {
-                    var lbVal0 = Find<Label>(d, "lbVal0");
+                    var lbVal0 = Gui.Find<Label>(d, "lbVal0");
                     var bits = lbVal0.Parent.Controls.OfType<Label>().Where(l => l.Tag is int && l.Top == lbVal0.Top).OrderBy(l => (int)l.Tag);
                     shown = string.Concat(bits.Select(l => l.Text).Take(8));
                     d.Close();
@@ -161,7 +156,7 @@ namespace Tests
             {
                 ClickNode(f, "nodeOsci");
                 EdiTascApp.Pump(1000);
-                var pb = Find<PictureBox>(f, "pbOsci");
+                var pb = Gui.Find<PictureBox>(f, "pbOsci");
                 using (var bmp = new Bitmap(pb.Width, pb.Height))
                 {
                     pb.DrawToBitmap(bmp, new Rectangle(0, 0, pb.Width, pb.Height));

@@ -8,11 +8,6 @@ namespace Tests
 {
     public class MtTraceTests
     {
-        static T Find<T>(Control c, string name) where T : Control
-        {
-            return (T)c.Controls.Find(name, true)[0];
-        }
-
         static bool Shows(Control c, string text)
         {
             return c.Text == text || c.Controls.Cast<Control>().Any(x => Shows(x, text));
@@ -35,7 +30,7 @@ namespace Tests
             var f = Open();
             try
             {
-                Assert.Equal("smc.MasterID = 7", Find<TextBox>(f, "BufBox").SelectedText);
+                Assert.Equal("smc.MasterID = 7", Gui.Find<TextBox>(f, "BufBox").SelectedText);
                 Assert.True(Shows(f, "jogStep") && Shows(f, "Macro") && Shows(f, "String"));
                 Assert.Equal(-4, MtrMain.GetMtInt("dbg[0].nothing", -4));
                 Assert.Equal("none", MtrMain.GetMtStr("*dbg[0].stk[1].ObjId", "none"));
@@ -49,11 +44,11 @@ namespace Tests
             var f = Open();
             try
             {
-                Find<Button>(f, "CmdTmrStop").PerformClick();
+                Gui.Find<Button>(f, "CmdTmrStop").PerformClick();
                 Mt.Exec("dbg[0].CallLevel = 1");
                 EdiTascApp.Pump(600);
                 Assert.True(Shows(f, "String"));
-                Find<Button>(f, "CmdTmrStop").PerformClick();
+                Gui.Find<Button>(f, "CmdTmrStop").PerformClick();
                 EdiTascApp.Pump(600);
                 Assert.False(Shows(f, "String"));
             }
@@ -66,21 +61,21 @@ namespace Tests
             var f = Open();
             try
             {
-                Find<Button>(f, "CmdIntStop").PerformClick();
+                Gui.Find<Button>(f, "CmdIntStop").PerformClick();
                 Assert.Equal(1, Mt.ReadInt("dbg[0].MtLock"));
                 Assert.Equal(103, Mt.ReadInt("dbg[0].BreakOnObjId"));
                 EdiTascApp.Pump(600);
-                Assert.True(Find<Button>(f, "CmdIntStep").Visible);
+                Assert.True(Gui.Find<Button>(f, "CmdIntStep").Visible);
 
-                Find<Button>(f, "CmdIntStep").PerformClick();
+                Gui.Find<Button>(f, "CmdIntStep").PerformClick();
                 Assert.Equal(0, Mt.ReadInt("dbg[0].MtLock"));
                 Mt.Exec("dbg[0].MtLock = 1");
                 EdiTascApp.Pump(600);
-                Find<Button>(f, "CmdIntStop").PerformClick();
+                Gui.Find<Button>(f, "CmdIntStop").PerformClick();
                 Assert.Equal(0, Mt.ReadInt("dbg[0].MtLock"));
                 Assert.Equal(0, Mt.ReadInt("dbg[0].BreakOnObjId"));
                 EdiTascApp.Pump(600);
-                Assert.False(Find<Button>(f, "CmdIntStep").Visible);
+                Assert.False(Gui.Find<Button>(f, "CmdIntStep").Visible);
             }
             finally { EdiTascApp.Close(f); }
         }
@@ -91,11 +86,11 @@ namespace Tests
             var f = Open();
             try
             {
-                Find<Button>(f, "LineShiftR").PerformClick();
+                Gui.Find<Button>(f, "LineShiftR").PerformClick();
                 EdiTascApp.Pump(400);
                 Assert.False(Shows(f, "Macro"));
                 Assert.True(Shows(f, "String"));
-                Find<Button>(f, "LineShiftLL").PerformClick();
+                Gui.Find<Button>(f, "LineShiftLL").PerformClick();
                 EdiTascApp.Pump(400);
                 Assert.True(Shows(f, "Macro"));
             }
@@ -108,7 +103,7 @@ namespace Tests
             var f = Open();
             try
             {
-                var tree = Find<TreeView>(f, "TreePanel");
+                var tree = Gui.Find<TreeView>(f, "TreePanel");
                 tree.Nodes["Global"].Expand();
                 Assert.Equal(new[] { "counter", "partName", "pos", "speed" }, tree.Nodes["Global"].Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal(0, Mt.ReadInt("dbg[0].varCode"));
