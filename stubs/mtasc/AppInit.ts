@@ -143,6 +143,7 @@ dbg[0].lvlsPerCallLevel = array 2 1 1
 dbg[0].stk[0].ObjId = 101
 dbg[0].stk[0].Type = 1
 dbg[0].stk[0].Name = MtApp.path & "/AppInit.ts"
+// the byte offsets of "smc.MasterID = 7" in this file, and its line
 dbg[0].stk[0].ibStart = 4416
 dbg[0].stk[0].ibEnd = 4432
 dbg[0].stk[0].iLine = 135
