@@ -63,7 +63,9 @@ namespace Obdalia
         public static void Exit()
         {
             // Workers still running would keep calling the engine after it is closed.
-            foreach (MtThread t in MtThread.threads.ToArray()) t.CheckIfTerminated();
+            MtThread[] running;
+            lock (MtThread.threads) running = MtThread.threads.ToArray();
+            foreach (MtThread t in running) t.CheckIfTerminated();
         }
 
         public static CAppAg GetAg(int i)
@@ -195,7 +197,7 @@ namespace Obdalia
 
             private Thread thread;
 
-            public MtThread(threadCode code, TLockLevel lockLevel, int agi, int prio)
+            public MtThread(threadCode code, TLockLevel lockLevel, int agi, int reserved)
             {
                 thread = new Thread(() =>
                 {
