@@ -180,8 +180,7 @@ namespace Obdalia
 
             public ToolMgr(CAppAg ag)
             {
-                int n = Mt.ReadInt(ag.ag + ".tools.arySize");
-                for (int i = 0; i < n; i++) toolList.Add(Mt.ReadString("*" + ag.ag + ".tools[" + i + "]"));
+                toolList.AddRange(ReadStrings(ag.ag + ".tools", Mt.ReadInt(ag.ag + ".tools.arySize")));
                 ilist = Mt.ReadInt(ag.ag + ".iTool");
             }
         }
