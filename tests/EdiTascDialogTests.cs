@@ -71,6 +71,11 @@ namespace Tests
                 Gui.Find<Button>(d, "buttonCancel").PerformClick();
                 EdiTascApp.Pump(300);
                 Assert.Equal(2, Mt.ReadInt("AppAg[0].iOcTrans"));
+                d = Open<FormOcTrans>(f, "tsmiOcTrans");
+                Assert.Equal(2, Gui.Find<ComboBox>(d, "cbbCoordSystem").SelectedIndex);
+                Assert.Equal("CS2:", Gui.Find<Label>(d, "labCS").Text);
+                Gui.Find<Button>(d, "buttonCancel").PerformClick();
+                EdiTascApp.Pump(300);
             }
             finally { EdiTascApp.Close(f); }
         }
@@ -100,16 +105,24 @@ namespace Tests
 
                 var slow = Gui.Find<TextBox>(d, "textBoxSpeedSlow");
                 slow.Focus();
-                slow.Text = "3.5";
+                slow.Text = "90";
                 Gui.Find<ComboBox>(d, "cbbDistance").Focus();
                 EdiTascApp.Pump(200);
-                Assert.Equal(3.5, Mt.ReadDouble("AppAg[0].xMgr.jogGui.js.speedSlow[0]"));
+                Assert.Equal(90.0 / 60.0, Mt.ReadDouble("AppAg[0].xMgr.jogGui.js.speedSlow[0]"));
 
                 Mt.Exec("AppAg[0].xMgr.jogGUI.jstatRq = AppAg[0].xMgr.jogGUI.jstatRq or 8");
                 EdiTascApp.Pump(800);
                 Assert.Empty(Application.OpenForms.OfType<FormHanddrive>());
                 Assert.Equal(0, Mt.ReadInt("AppAg[0].xMgr.jogGUI.jstat and 4"));
                 Assert.Equal(0, Mt.ReadInt("AppAg[0].xMgr.jogGUI.jstatRq"));
+
+                // the typed speed reads back as typed in the window opened again
+                Mt.Exec("AppAg[0].xMgr.jogGUI.jstatRq = AppAg[0].xMgr.jogGUI.jstatRq or 4");
+                EdiTascApp.Pump(800);
+                d = Application.OpenForms.OfType<FormHanddrive>().Single();
+                Assert.Equal("90.000", Gui.Find<TextBox>(d, "textBoxSpeedSlow").Text);
+                Mt.Exec("AppAg[0].xMgr.jogGUI.jstatRq = AppAg[0].xMgr.jogGUI.jstatRq or 8");
+                EdiTascApp.Pump(800);
             }
             finally { EdiTascApp.Close(f); }
         }
@@ -193,6 +206,21 @@ namespace Tests
                 var buf = new byte[16];
                 int n = peer.Read(buf, 0, buf.Length);
                 Assert.Equal("ping", Encoding.ASCII.GetString(buf, 0, n));
+                EdiTascApp.Close(d);
+
+                // with no engine object the client connects on Connect to the address it shows
+                ok = EdiTascApp.PressWhenShown("^TCP Client$", "End BackSpace BackSpace BackSpace BackSpace BackSpace Return");
+                Menu(f, "tsmiTcpClient");
+                Assert.True(ok.Wait(10000));
+                d = Application.OpenForms.OfType<FormTcpClient>().Single();
+                Assert.Equal("TcpClient - No Mtasc interface", d.Text);
+                EdiTascApp.Pump(500);
+                accept = server.AcceptTcpClientAsync();
+                Gui.Find<Button>(d, "btnConnect").PerformClick();
+                for (int i = 0; i < 50 && !accept.IsCompleted; i++) EdiTascApp.Pump(100);
+                Assert.True(accept.IsCompleted);
+                EdiTascApp.Pump(800);
+                Assert.Equal("Connected", Gui.Find<TextBox>(d, "tbStatus").Text);
                 EdiTascApp.Close(d);
             }
             finally { server.Stop(); EdiTascApp.Close(f); }

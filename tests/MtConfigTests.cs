@@ -71,13 +71,20 @@ namespace Tests
                 Assert.True(no.Wait(5000));
                 Assert.Equal(0, Mt.ReadInt("MtApp.xml.MtDrv.laa.v0.vDim"));
 
+                Gui.Find<CheckBox>(panel, "chkDrvEnable").Checked = false;
                 var yes = EdiTascApp.PressWhenShown("^Warning$", "Return");
                 Gui.Find<Button>(panel, "button1").PerformClick();
                 Assert.True(yes.Wait(5000));
                 Assert.Equal(2, Mt.ReadInt("MtApp.xml.MtDrv.laa.v0.vDim"));
                 Assert.Equal(3, Mt.ReadInt("MtApp.xml.MtDrv.laa.v0.vDimPrv"));
                 Assert.Equal(5, Mt.ReadInt("MtApp.xml.MtDrv.laa.v0.aMask"));
-                Assert.Equal("1", Mt.ReadString("MtApp.xml.MtDrv.laa.v0.DrvEnable.v0"));
+                Assert.Equal("0", Mt.ReadString("MtApp.xml.MtDrv.laa.v0.DrvEnable.v0"));
+
+                // the panel opened again shows the saved state
+                ClickNode(f, "nodeAxes");
+                EdiTascApp.Pump(500);
+                panel = Application.OpenForms.OfType<LaaAxes>().Single();
+                Assert.False(Gui.Find<CheckBox>(panel, "chkDrvEnable").Checked);
             }
             finally { EdiTascApp.Close(f); }
         }

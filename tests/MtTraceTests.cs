@@ -98,15 +98,42 @@ namespace Tests
         }
 
         [Fact]
-        public void VariableTreeListsNames()
+        public void VariablesOfStoppedThreadShowNamesAndValue()
         {
             var f = Open();
             try
             {
+                // a running thread keeps the variable display closed
                 var tree = Gui.Find<TreeView>(f, "TreePanel");
+                var vars = Gui.Find<Button>(f, "CmdIntVars");
+                Assert.False(tree.Visible);
+                Gui.Find<Button>(f, "CmdIntStop").PerformClick();
+                EdiTascApp.Pump(600);
+                vars.PerformClick();
+                EdiTascApp.Pump(300);
+                Assert.True(tree.Visible);
+
                 tree.Nodes["Global"].Expand();
                 Assert.Equal(new[] { "counter", "partName", "pos", "speed" }, tree.Nodes["Global"].Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal(0, Mt.ReadInt("dbg[0].varCode"));
+                EdiTascApp.Pump(300);
+                var speed = tree.Nodes["Global"].Nodes.Cast<TreeNode>().Single(n => n.Text == "speed");
+                var p = tree.PointToScreen(new System.Drawing.Point(speed.Bounds.X + 5, speed.Bounds.Y + speed.Bounds.Height / 2));
+                Gui.Xdotool($"mousemove {p.X} {p.Y} click 1");
+                EdiTascApp.Pump(300);
+                Assert.Equal("12.500", Gui.Find<TextBox>(f, "TxtVar").Text);
+
+                vars.PerformClick();
+                EdiTascApp.Pump(300);
+                Assert.False(tree.Visible);
+                vars.PerformClick();
+                EdiTascApp.Pump(300);
+                Assert.True(tree.Visible);
+
+                // resume closes it
+                Gui.Find<Button>(f, "CmdIntStop").PerformClick();
+                EdiTascApp.Pump(600);
+                Assert.False(tree.Visible);
             }
             finally { EdiTascApp.Close(f); }
         }

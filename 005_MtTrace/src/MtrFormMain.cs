@@ -315,6 +315,7 @@ string DsPath =Application.StartupPath;
         //-- TreePanel- Variablenanzeige schließen
         private void TreeClose()
         {
+            SplitMain.Panel2Collapsed = true;
         }
 
         //-- TreePanel - Variablenanzeige öffnen , alle Nodes löschen
@@ -329,6 +330,7 @@ string DsPath =Application.StartupPath;
                 TreePanel.Nodes[i].Nodes.Clear();
                 TreePanel.Nodes[i].Nodes.Add("Kein Eintrag").Name = "null";
             }
+            SplitMain.Panel2Collapsed = false;
         }
 
         //-- Interpreter - Halt aufheben, einen Schritt tun
@@ -1052,6 +1054,7 @@ string DsPath =Application.StartupPath;
                 e.Node.Text += "[0]";
                 obj = Smc.GetObject(Path + "[0]");               // ein [0]
             }
+            TxtVar.Text = obj.ToString(0);
         }
 
         //-- Vom Designer erzeugt

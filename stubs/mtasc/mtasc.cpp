@@ -180,18 +180,20 @@ struct Tok {
     char k;          // n number, s string, i identifier, o operator, ( ) [ ] . ; and e end
     string s;
     Value num;
+    bool attr = false;  // the identifier followed "!A?": a settings attribute
 };
 
 static vector<Tok> tokenize(const string& src) {
     vector<Tok> t;
     size_t i = 0, n = src.size();
+    bool attr = false;   // set by "!A?" for the identifier that follows
     auto push = [&](char k, const string& s) { Tok x; x.k = k; x.s = s; t.push_back(x); };
     while (i < n) {
         char c = src[i];
         if (c == '\n' || c == ';') { push(';', ";"); i++; continue; }
         if (isspace((unsigned char)c) || c == '@') { i++; continue; }
         if (c == '/' && i + 1 < n && src[i + 1] == '/') { while (i < n && src[i] != '\n') i++; continue; }
-        if (c == '!' && i + 2 < n && ((src[i + 1] == 'E' && src[i + 2] == '!') || (src[i + 1] == 'A' && (src[i + 2] == '!' || src[i + 2] == '?')))) { i += 3; continue; }
+        if (c == '!' && i + 2 < n && ((src[i + 1] == 'E' && src[i + 2] == '!') || (src[i + 1] == 'A' && (src[i + 2] == '!' || src[i + 2] == '?')))) { attr = src[i + 2] == '?'; i += 3; continue; }
         bool neg = c == '-' && i + 1 < n && isdigit((unsigned char)src[i + 1]) && (i == 0 || isspace((unsigned char)src[i - 1]) || src[i - 1] == '(');
         if (isdigit((unsigned char)c) || neg) {
             size_t st = i;
@@ -243,6 +245,8 @@ static vector<Tok> tokenize(const string& src) {
             size_t st = i;
             while (i < n && (isalnum((unsigned char)src[i]) || src[i] == '_')) i++;
             push('i', src.substr(st, i - st));
+            t.back().attr = attr;
+            attr = false;
             continue;
         }
         if (strchr("()[].", c)) { push(c, string(1, c)); i++; continue; }
@@ -276,6 +280,7 @@ struct Comp {
     bool idx;
     string key;
     Value iv;
+    bool attr = false;
 };
 
 struct Parser {
@@ -417,9 +422,9 @@ struct Parser {
     }
 
     void comps(vector<Comp>& c, bool first) {
-        if (first) { c.push_back(Comp{false, t[p].s, Value()}); p++; }
+        if (first) { c.push_back(Comp{false, t[p].s, Value(), t[p].attr}); p++; }
         for (;;) {
-            if (at('.') && p + 1 < end && t[p + 1].k == 'i') { p++; c.push_back(Comp{false, t[p].s, Value()}); p++; }
+            if (at('.') && p + 1 < end && t[p + 1].k == 'i') { p++; c.push_back(Comp{false, t[p].s, Value(), t[p].attr}); p++; }
             else if (at('[')) {
                 p++;
                 Value iv = need(expr(), "index")->v;
@@ -501,8 +506,9 @@ struct Parser {
                 return temp(l);
             }
         }
-        // the debugger's settings of a script thread (MtTrace): "dbg[i].MtLock 1"
-        if ((last == "mtlock" || last == "breakonobjid") && atArg() && allowArgs) {
+        // the debugger's settings of a script thread (MtTrace): "dbg[i].MtLock 1"; a settings
+        // attribute (LaaAxes): "PATH.!A?name v"
+        if ((last == "mtlock" || last == "breakonobjid" || c.back().attr) && atArg() && allowArgs) {
             vector<NP> a = args(true);
             assign(walk(base, hasBase, c, c.size(), true), need(a[0], last));
             return nullptr;
@@ -530,6 +536,7 @@ struct Parser {
             NP v = runText(cmd);
             if (has(v)) {
                 NP c = deepCopy(v);
+                removeChild(smc, "obj");   // a new result, not a value written into the last one's type
                 assign(child(smc, "obj", true), c);
                 child(smc, "objType", true)->v = Value::I(typeCode(c));
             } else {

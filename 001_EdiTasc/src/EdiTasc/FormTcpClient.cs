@@ -18,7 +18,7 @@ namespace EdiTasc
 		private int
 			id = -1,						// Mtasc id of "tcpcl"
 			statusFlag = -1,				// 0: stop, 1: connecting, 2: connected, 3: error
-			statusRq = -1;
+			statusRq = STOP;
 		private bool
 			connectRq = false;				// request to connect or disconnect
 		private byte[]

@@ -112,7 +112,6 @@ namespace Obdalia
                 int i = ((ComboBox)sender).SelectedIndex;
                 if (i < 0) return;
                 Mt.Exec(ag + ".setOcTrans " + i);
-                coordSysMgr.iOcTrans = i;
                 if (frmAG != null) frmAG.g3view.callrqUpdateScaleLayer = true;
             };
         }
@@ -141,7 +140,8 @@ namespace Obdalia
         {
             private CAppAg appAg;
             public List<CoordSys> csList = new List<CoordSys>();
-            public int iOcTrans;
+            // The engine's active system: a dialog's Cancel sets it back there, past the combo's handler.
+            public int iOcTrans { get { return Mt.ReadInt(appAg.ag + ".iOcTrans"); } }
             public CoordType coordType;
 
             public CoordSysMgr(CAppAg ag)
@@ -156,7 +156,6 @@ namespace Obdalia
                 int n = Mt.ReadInt(appAg.ag + ".ocTrans.arySize");
                 for (int i = 0; i < n; i++)
                     csList.Add(new CoordSys { cstext = Mt.ReadString("*" + appAg.ag + ".ocTrans[" + i + "].text") });
-                iOcTrans = Mt.ReadInt(appAg.ag + ".iOcTrans");
                 coordType = (CoordType)Mt.ReadInt(appAg.ag + ".coordType");
             }
 

@@ -578,7 +578,7 @@ namespace Obdalia
         {
             if (IsNumber(this.textBoxSpeedFast.Text))
             {
-                CAppAg.ExecR(this.appAg.ag + ".xMgr.jogGui.js.speedFast[0] = " + this.textBoxSpeedFast.Text + ";");
+                CAppAg.ExecFmtR("{0}.xMgr.jogGui.js.speedFast[0] = {1};", this.appAg.ag, double.Parse(this.textBoxSpeedFast.Text, CultureInfo.InvariantCulture) / this.appAg.speedFac);
             }
             this.speedDirty = true;
         }
@@ -587,7 +587,7 @@ namespace Obdalia
         {
             if (IsNumber(this.textBoxSpeedSlow.Text))
             {
-                CAppAg.ExecR(this.appAg.ag + ".xMgr.jogGui.js.speedSlow[0] = " + this.textBoxSpeedSlow.Text + ";");
+                CAppAg.ExecFmtR("{0}.xMgr.jogGui.js.speedSlow[0] = {1};", this.appAg.ag, double.Parse(this.textBoxSpeedSlow.Text, CultureInfo.InvariantCulture) / this.appAg.speedFac);
             }
             this.speedDirty = true;
         }
