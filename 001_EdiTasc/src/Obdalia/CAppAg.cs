@@ -140,7 +140,7 @@ namespace Obdalia
         {
             private CAppAg appAg;
             public List<CoordSys> csList = new List<CoordSys>();
-            // The engine's active system: a dialog's Cancel sets it back there, past the combo's handler.
+            // Read from the engine: a dialog's Cancel restores the active system there without the combo's handler.
             public int iOcTrans { get { return Mt.ReadInt(appAg.ag + ".iOcTrans"); } }
             public CoordType coordType;
 
