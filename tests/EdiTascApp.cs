@@ -16,6 +16,14 @@ namespace Tests
     /// </summary>
     static class EdiTascApp
     {
+        /// <summary>What the programs' event handlers threw while a test pumped their messages.</summary>
+        public static readonly System.Collections.Generic.List<Exception> Errors = new System.Collections.Generic.List<Exception>();
+
+        static EdiTascApp()
+        {
+            Application.ThreadException += (s, e) => Errors.Add(e.Exception);
+        }
+
         public static bool InitMt()
         {
             return (bool)typeof(EdiTasc.Program).GetMethod("InitMt", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);

@@ -76,6 +76,13 @@ namespace Tests
                 Assert.Equal("CS2:", Gui.Find<Label>(d, "labCS").Text);
                 Gui.Find<Button>(d, "buttonCancel").PerformClick();
                 EdiTascApp.Pump(300);
+
+                // OK keeps a chosen system 0 or 1 too
+                d = Open<FormOcTrans>(f, "tsmiOcTrans");
+                Gui.Find<ComboBox>(d, "cbbCoordSystem").SelectedIndex = 1;
+                Gui.Find<Button>(d, "buttonOk").PerformClick();
+                EdiTascApp.Pump(300);
+                Assert.Equal(1, Mt.ReadInt("AppAg[0].iOcTrans"));
             }
             finally { EdiTascApp.Close(f); }
         }
@@ -103,12 +110,32 @@ namespace Tests
                 EdiTascApp.Pump(500);
                 Assert.Equal(10001.0, Mt.ReadDouble("_ocNext[0]"));
 
+                // a press that ends on the tick before the continuous jog starts is a step
+                var pressTime = typeof(FormHanddrive).GetField("pressTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                Gui.Xdotool("mousedown 1");
+                for (int i = 0; i < 3000 && (int)pressTime.GetValue(d) != 3; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(1); }
+                Gui.Find<ComboBox>(d, "cbbDistance").Focus();
+                Gui.Xdotool("mouseup 1");
+                EdiTascApp.Pump(500);
+                Assert.Equal(10002.0, Mt.ReadDouble("_ocNext[0]"));
+
                 var slow = Gui.Find<TextBox>(d, "textBoxSpeedSlow");
                 slow.Focus();
                 slow.Text = "90";
                 Gui.Find<ComboBox>(d, "cbbDistance").Focus();
                 EdiTascApp.Pump(200);
                 Assert.Equal(90.0 / 60.0, Mt.ReadDouble("AppAg[0].xMgr.jogGui.js.speedSlow[0]"));
+
+                // holding Ctrl then toggles slow and fast once
+                int toggles = 0;
+                Gui.Find<RadioButton>(d, "rbSpeedFast").CheckedChanged += (s, e) => toggles++;
+                Point stop = Center(Gui.Find<Button>(d, "buttonStop"));
+                Gui.FocusAt(stop.X, stop.Y);
+                Gui.Xdotool("keydown ctrl");
+                EdiTascApp.Pump(1000);
+                Gui.Xdotool("keyup ctrl");
+                EdiTascApp.Pump(300);
+                Assert.Equal(1, toggles);
 
                 Mt.Exec("AppAg[0].xMgr.jogGUI.jstatRq = AppAg[0].xMgr.jogGUI.jstatRq or 8");
                 EdiTascApp.Pump(800);
@@ -159,6 +186,12 @@ namespace Tests
             try
             {
                 var d = Open<FormMtSheetDisplay>(f, "tsmiSheet");
+                // no sheet yet: a double-click on the object name has no cells to refresh
+                EdiTascApp.Errors.Clear();
+                Point objName = Center(Gui.Find<TextBox>(d, "tbObjName"));
+                Gui.Xdotool($"mousemove {objName.X} {objName.Y} click --repeat 2 1");
+                EdiTascApp.Pump(500);
+                Assert.Empty(EdiTascApp.Errors);
                 var name = Gui.Find<TextBox>(d, "tbDspSheet");
                 name.Text = "sheet1";
                 Point p = Center(name);
@@ -194,11 +227,20 @@ namespace Tests
                 EdiTascApp.Pump(800);
                 Assert.Equal(2, Mt.ReadInt("tcpcl.status"));
 
+                // two packages before the window handles the first: both arrive, quotes as sent
+                EdiTascApp.Errors.Clear();
+                Mt.Exec("tcpcl.splitSep = -1");
                 var b = Encoding.ASCII.GetBytes("hello");
                 peer.Write(b, 0, b.Length);
-                EdiTascApp.Pump(1200);
+                System.Threading.Thread.Sleep(600);
+                b = Encoding.ASCII.GetBytes("say \"hi\"");
+                peer.Write(b, 0, b.Length);
+                System.Threading.Thread.Sleep(600);
+                EdiTascApp.Pump(1500);
                 Assert.Equal("hello", Mt.ReadString("tcpcl.readBuf[0]"));
-                Assert.Equal(1, Mt.ReadInt("tcpcl.readCnt"));
+                Assert.Equal("say \"hi\"", Mt.ReadString("tcpcl.readBuf[1]"));
+                Assert.Equal(2, Mt.ReadInt("tcpcl.readCnt"));
+                Assert.Empty(EdiTascApp.Errors);
 
                 var d = Application.OpenForms.OfType<FormTcpClient>().Single();
                 Gui.Find<TextBox>(d, "tbToSend").Text = "ping";
@@ -206,6 +248,30 @@ namespace Tests
                 var buf = new byte[16];
                 int n = peer.Read(buf, 0, buf.Length);
                 Assert.Equal("ping", Encoding.ASCII.GetString(buf, 0, n));
+
+                // Connect again disconnects while the server is silent
+                Gui.Find<Button>(d, "btnConnect").PerformClick();
+                EdiTascApp.Pump(1200);
+                Assert.Equal(0, Mt.ReadInt("tcpcl.status"));
+                Assert.Equal(0, peer.Read(buf, 0, buf.Length));
+                EdiTascApp.Close(d);
+
+                // a script's send to a server that dropped the connection is reported as an error
+                ok = EdiTascApp.PressWhenShown("^TCP Client$", "Return");
+                Menu(f, "tsmiTcpClient");
+                Assert.True(ok.Wait(10000));
+                accept = server.AcceptTcpClientAsync();
+                for (int i = 0; i < 50 && !accept.IsCompleted; i++) EdiTascApp.Pump(100);
+                accept.Result.Close();
+                EdiTascApp.Pump(800);
+                d = Application.OpenForms.OfType<FormTcpClient>().Single();
+                for (int i = 0; i < 3; i++)
+                {
+                    Mt.Exec("tcpcl.sendBuf = &(\"x\"); tcpcl.sendRq = 1");
+                    EdiTascApp.Pump(700);
+                }
+                Assert.Empty(EdiTascApp.Errors);
+                Assert.Contains("ERROR", Gui.Find<TextBox>(d, "tbHistory").Text);
                 EdiTascApp.Close(d);
 
                 // with no engine object the client connects on Connect to the address it shows

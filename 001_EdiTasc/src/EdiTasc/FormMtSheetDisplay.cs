@@ -138,6 +138,8 @@ namespace EdiTasc
 
         private void tbObjName_MouseDoubleClick(object sender, MouseEventArgs e)
         {
+            // Without a sheet there are no cells yet.
+            if (ctData == null) return;
             foreach (Control c in ctData)
             {
                 if (c != null)

@@ -57,9 +57,9 @@ namespace EdiTasc
 					if (ttimer1State == 2)									// do
 					{
 						Mt.Exec(cmdText);									// should also be able to specify interface/client...
-						ttimer1State = 1;									// back to idle
-						callLevel--;
-						labelCallLevel.Invoke(new MethodInvoker(() => { labelCallLevel.Text = callLevel.ToString();}));
+						Interlocked.CompareExchange(ref ttimer1State, 1, 2);		// back to idle, unless the form closed meanwhile
+						Interlocked.Decrement(ref callLevel);
+						if (ttimer1State == 1) labelCallLevel.Invoke(new MethodInvoker(() => { labelCallLevel.Text = callLevel.ToString();}));
 					}
 					Thread.Sleep(100);
 				}
@@ -76,9 +76,9 @@ namespace EdiTasc
 					if (ttimer2State == 2)									// do
 					{
 						Mt.Exec(cmdText);									// should also be able to specify interface/client...
-						ttimer2State = 1;									// back to idle
-						callLevel--;
-						labelCallLevel.Invoke(new MethodInvoker(() => { labelCallLevel.Text = callLevel.ToString();}));
+						Interlocked.CompareExchange(ref ttimer2State, 1, 2);		// back to idle, unless the form closed meanwhile
+						Interlocked.Decrement(ref callLevel);
+						if (ttimer2State == 1) labelCallLevel.Invoke(new MethodInvoker(() => { labelCallLevel.Text = callLevel.ToString();}));
 					}
 					Thread.Sleep(100);
 				}
@@ -104,7 +104,7 @@ namespace EdiTasc
 				
 				if (callLevel < 2)
 				{
-					callLevel++;
+					Interlocked.Increment(ref callLevel);
 					labelCallLevel.Text = callLevel.ToString();
 					
 					if (ttimer1State == 1)

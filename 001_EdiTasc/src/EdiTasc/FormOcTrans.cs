@@ -168,7 +168,7 @@ namespace EdiTasc
                 Mt.Exec("AppAg[" + appAg.agi + "].setOcTrans; AppAg[" + appAg.agi + "].saveOcTrans;");
             }
             else
-                Mt.Exec("AppAg[" + appAg.agi + "].setOcTrans " + iOcTransPrv);
+                Mt.Exec("AppAg[" + appAg.agi + "].setOcTrans " + iOcTrans);
 
             appAg.coordSysMgr.CsListUpdate(appAg.frmAG.cbbCoordSys);
             appAg.frmAG.g3view.callrqUpdateScaleLayer = true;

@@ -163,11 +163,12 @@ namespace EdiTasc
 						statusRq = STOP;
 					}
 					
-					if(status==CONNECTED)
+					if(status==CONNECTED && readCntAsync == readCntSync)		// the last package is handled before the buffer takes the next
 					{
 						try
 						{
-							int len = strm.Read(tcpbuffer, 0, 1000);
+							// reads only what has arrived, so the loop stays free to disconnect
+							int len = tcpclnt.Client.Poll(0, SelectMode.SelectRead) ? strm.Read(tcpbuffer, 0, 1000) : 0;
 							if(len > 0)
 							{
 								readCntAsync++;
@@ -251,17 +252,17 @@ namespace EdiTasc
 				tcpreceivedStr = Encoding.ASCII.GetString(tcpbuffer, 0, tcpreceivedCnt);
 				tbHistory.AppendText("I: " + tcpreceivedStr + Environment.NewLine);
 				
-				Mt.Exec(tcpclMt+".readBuf["+tcpclMt+".readCnt and 1] = &(\""+tcpreceivedStr+"\")");
+				Mt.Exec(tcpclMt+".readBuf["+tcpclMt+".readCnt and 1] = &(\""+Mt.InsBsqDupBs(tcpreceivedStr)+"\")");
 				
-				// import the string split between \n, default splitSep = -1 (i.e. no action)
-				splitSep[0] = Convert.ToChar(Mt.ReadInt(tcpclMt+".splitSep"));
+				// import the string split between \n, default splitSep = -1 (i.e. no action, as 0)
+				splitSep[0] = Convert.ToChar(Math.Max(0, Mt.ReadInt(tcpclMt+".splitSep")));
 				if (splitSep[0] != '\0')
 				{
 					string[] strSplit = tcpreceivedStr.Split(splitSep);
 					Mt.Exec(tcpclMt+".str = gcnew CList");
 					for (int i=0; i<strSplit.Length; i++)
 					{
-						Mt.Exec(tcpclMt+".str.add \""+strSplit[i]+"\"");
+						Mt.Exec(tcpclMt+".str.add \""+Mt.InsBsqDupBs(strSplit[i])+"\"");
 					}
 				}
 				readCntSync++;
@@ -282,8 +283,15 @@ namespace EdiTasc
 				string str = Mt.ReadString("*"+tcpclMt+".sendBuf", false);
 				Byte[] data = System.Text.Encoding.ASCII.GetBytes(str);
 				tbHistory.AppendText("OM: ");
-				strm.Write(data, 0, data.Length);
-				tbHistory.AppendText(str + Environment.NewLine);
+				try
+				{
+					strm.Write(data, 0, data.Length);
+					tbHistory.AppendText(str + Environment.NewLine);
+				}
+				catch
+				{
+					tbHistory.AppendText("ERROR" + Environment.NewLine);
+				}
 				Mt.Exec(tcpclMt+".sendRq = 2");				// clear flag
 			}
 		}

@@ -38,6 +38,13 @@ namespace EdiTasc
 			{
 				components.Dispose();
 			}
+			if (disposing && gForm != null)
+			{
+				gForm.Dispose();
+				gForm = null;
+				pen.Dispose();
+				pictureBox1.Image.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 		

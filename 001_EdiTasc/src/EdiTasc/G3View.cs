@@ -421,6 +421,7 @@ namespace EdiTasc
                     gScaleLayer.DrawLine(cpen, x, y, x2, y2);
                 }
             }
+            cpen.Dispose();
         }
         private void UpdateImage(bool redraw)        // true:= neue Datei laden
         {
@@ -431,6 +432,7 @@ namespace EdiTasc
                 Mt.ExecLock(appAg.ag + ".agch.oglv.ToolPos = " + appAg.ag + ".ocCurr; " + appAg.ag + ".agch.g3.updateWindow;");
                 // The old background is released before the new frame is read from the engine's
                 // buffer.
+                if (frm.pboxImage.BackgroundImage != null) frm.pboxImage.BackgroundImage.Dispose();
                 frm.pboxImage.BackgroundImage = null;
                 unsafe {
                     // The engine returns the buffer address as an integer object; it goes through
@@ -467,7 +469,8 @@ namespace EdiTasc
 
             if (bPbox) {
                 // The overlay is rebuilt on every call; black is made transparent so only the
-                // drawn lines cover the image.
+                // drawn lines cover the image. The graphics of the previous overlay are released.
+                if (gScaleLayer != null) gScaleLayer.Dispose();
                 frm.pboxScaleLayer.bmp = new Bitmap(width, height);
                 frm.pboxScaleLayer.bmp.MakeTransparent( Color.Black );
                 gScaleLayer = Graphics.FromImage(frm.pboxScaleLayer.bmp);
@@ -497,7 +500,10 @@ namespace EdiTasc
             }
             if (bPbox)
             {
+                Image scaleLayerPrv = frm.pboxScaleLayer.BackgroundImage;
                 frm.pboxScaleLayer.BackgroundImage = frm.pboxScaleLayer.bmp;
+                // the previous overlay is released once it is no longer shown
+                if (scaleLayerPrv != null) scaleLayerPrv.Dispose();
                 // Under Mono the bitmap is saved to /dev/null after being assigned.
                 if (Mt.platform == Mt.AppPlatform.linux)
                 {

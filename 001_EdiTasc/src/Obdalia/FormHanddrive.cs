@@ -608,6 +608,7 @@ namespace Obdalia
             if (CAppAg.ModifierKeys != this.modKeys || this.speedDirty)
             {
                 this.modKeys = CAppAg.ModifierKeys;
+                this.speedDirty = false;
                 if (this.modKeys == Keys.Control)
                 {
                     if (this.rbSpeedSlow.Checked)
@@ -645,10 +646,10 @@ namespace Obdalia
             }
             else
             {
-                // A release while pressTime is still 1 or 2 counts as a click. It moves once by
-                // the selected step distance and waits for that move before unlocking the jog
-                // wheel.
-                if (((this.pressTime > 0) && (this.pressTime < 3)) && !this.motionActive)
+                // A release while pressTime is still 1 to 3, before the continuous jog started,
+                // counts as a click. It moves once by the selected step distance and waits for
+                // that move before unlocking the jog wheel.
+                if (((this.pressTime > 0) && (this.pressTime < 4)) && !this.motionActive)
                 {
                     this.JogWheelLock();
                     if (this.rbSpeedFast.Checked)
@@ -678,10 +679,11 @@ namespace Obdalia
                 }
             }
             this.locked = false;
-            // Bit 8 of jstatRq is polled as an external request to close this window.
+            // Bit 8 of jstatRq is polled as an external request to close this window, which
+            // closes on its own thread.
             if (Mtasc.Mt.ReadInt("AppAgC.xMgr.jogGUI.jstatRq and 8") != 0)
             {
-                base.Close();
+                base.BeginInvoke(new MethodInvoker(base.Close));
             }
         }
 
