@@ -36,6 +36,7 @@ namespace Tests
             Assert.Equal(8, Mt.ReadObject("v.i").int32(1));
             Assert.Equal("t42", Mt.ReadString("v.s"));
             Assert.Equal(0, Mt.ReadInt("v.missing"));
+            Assert.Equal(5L, Mt.ReadInt64("v.n"));
             Assert.Equal("Illegal Data Type", Assert.Throws<Exception>(() => Mt.ReadInt("v.s")).Message);
             Assert.Throws<Exception>(() => Mt.ReadDouble("v.n"));
             Assert.Equal("2.50", Mt.DataReadFmt("2.5", "F2"));

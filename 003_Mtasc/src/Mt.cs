@@ -544,7 +544,7 @@ namespace Mtasc
         {
             MtObject o = ReadObject(cmd);
             if (o == null) return 0;
-            else if ((o.type == MtObject.MtType.int64 || o.type == MtObject.MtType.dwrd || o.type == MtObject.MtType.wrd || o.type == MtObject.MtType.chr) && o.arySize == 0) return o.int64();
+            else if ((o.type == MtObject.MtType.int64 || o.type == MtObject.MtType.dwrd || o.type == MtObject.MtType.wrd || o.type == MtObject.MtType.chr) && o.arySize == 0) return o.type == MtObject.MtType.int64 ? o.int64() : o.int32();
             else throw new System.Exception("Illegal Data Type");
         }
 
@@ -567,7 +567,8 @@ namespace Mtasc
         public static string DataReadFmt(string mtdata, string fp)
         {
             // fp is inserted into a composite format, so "F2" with 3.14159 gives "3.14".
-            return String.Format(ciFormat, "{0:" + fp + "}", ReadObject(mtdata).GetData());
+            // An object the server does not find formats as "".
+            return String.Format(ciFormat, "{0:" + fp + "}", ReadObject(mtdata)?.GetData());
         }
 
         /// <summary>
@@ -775,7 +776,8 @@ namespace Mtasc
         public static string GetLocText(string text)
         {
             string s = Mt.ReadString("MtAppx.getLocText \"" + InsBsqDupBs(text) + "\"");
-            if (s != null)
+            // ReadString gives "" for a key the server does not know.
+            if (s != "")
             {
                 if (platform == AppPlatform.windows) return Utf8toString(s);
                 else return s;
@@ -790,7 +792,7 @@ namespace Mtasc
         {
             string s = Mt.ReadString("MtAppx.getLocText \"" + InsBsqDupBs(text) + "\"");
 
-            if (s != null)
+            if (s != "")
             {
                 return s;
             }
