@@ -29,7 +29,10 @@ namespace Tests
             Gui.Xdotool($"mousemove {p.X} {p.Y} click 1");
         }
 
-        /// <summary>Runs inside the modal dialog of type T once it is open, on its thread.</summary>
+        /// <summary>
+        /// Runs inside the modal dialog of type T once it is open, on its thread; a failure
+        /// closes the dialog, so that the test ends.
+        /// </summary>
         static Task InDialog<T>(Action<T> a) where T : Form
         {
             return Task.Run(() =>
@@ -41,7 +44,8 @@ namespace Tests
                     d = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
                 }
                 System.Threading.Thread.Sleep(500);
-                a(d);
+                try { a(d); }
+                catch { d.BeginInvoke((MethodInvoker)d.Close); throw; }
             });
         }
 
@@ -119,7 +123,13 @@ namespace Tests
                     Gui.Xdotool($"mousemove {bit0.X} {bit0.Y} click 1");
                     System.Threading.Thread.Sleep(800);
                     Assert.Equal(0x01, Mt.ReadInt("in Mtc_dTmp"));
+                    // a new width keeps the output value
+                    d.Invoke((MethodInvoker)(() => Gui.Find<NumericUpDown>(d, "updnByteSize").Value = 1));
+                    System.Threading.Thread.Sleep(800);
+                    Assert.Equal(0x01, Mt.ReadInt("in Mtc_dTmp"));
 
+                    d.Invoke((MethodInvoker)(() => Gui.Find<CheckBox>(d, "chkUseMacro").Checked = true));
+                    Assert.Equal(2, Mt.ReadInt("Mtc_md"));
                     d.Invoke((MethodInvoker)(() => Gui.Find<Button>(d, "button1").PerformClick()));
                 });
                 ClickNode(f, "nodeOutput");
@@ -127,6 +137,8 @@ namespace Tests
                 Assert.True(inside.Wait(20000));
                 Assert.Equal(0x300, Mt.ReadInt("Mtc_d.adr"));
                 Assert.Equal("CC", Mt.ReadString("*_drvPdTypes[Mtc_d.type]"));
+                Assert.Equal("Inputs 0-7", Mt.ReadString("Mtc_lt"));
+                Assert.Equal(0, Mt.ReadInt("Mtc_md"));
             }
             finally { EdiTascApp.Close(f); }
         }

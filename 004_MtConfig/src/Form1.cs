@@ -51,8 +51,8 @@ namespace MtConfig
 
         private void EditIOData(IoType t)
         {
-            // Esc in the dialog restores the descriptor saved here.
-            Mt.SmcExec("Mtc_dBak = Mtc_d");
+            // Esc in the dialog restores the descriptor, label and macro mode saved here.
+            Mt.SmcExec("Mtc_dBak = Mtc_d; Mtc_ltBak = Mtc_lt; Mtc_mdBak = Mtc_md");
             using (HwEditIOData f = new HwEditIOData(t)) f.ShowDialog(this);
         }
 

@@ -283,7 +283,10 @@ namespace MtConfig
                 bsInvMask.Resize((int)updnByteSize.Value);
                 bsInvMask.setBits((uint)Mt.SmcDataRead("Mtc_d.inv").int32(-1));
 
+                // The value row keeps its bits, so an output is not written as zero.
+                uint val = bsVal.getBits();
                 bsVal.Resize((int)updnByteSize.Value);
+                bsVal.setBits(val);
 
                 updnByteSize.Tag = updnByteSize.Value;
 
@@ -484,10 +487,10 @@ namespace MtConfig
 
         private void btnEsc_Click(object sender, EventArgs e)
         {
-            // Restores the settings saved in Mtc_dBak and clears dirty so the caller sees no
-            // change.
+            // Restores the settings, label and macro mode saved in Mtc_dBak, Mtc_ltBak and
+            // Mtc_mdBak and clears dirty so the caller sees no change.
             dirty = false;
-            Mt.SmcExec("Mtc_d = Mtc_dBak");
+            Mt.SmcExec("Mtc_d = Mtc_dBak; Mtc_lt = Mtc_ltBak; Mtc_md = Mtc_mdBak");
             Close();
         }
     }

@@ -35,7 +35,7 @@ namespace MtConfig
             updnVdim.Maximum = Mt.SmcDataRead("drv.laaVdimMax").int32(-1);
             updnVdim.Value =  vdim;
 
-            aMask = (ulong)Mt.SmcDataRead("drv.laa.aMask").int32(-1);
+            aMask = (ulong)(uint)Mt.SmcDataRead("drv.laa.aMask").int32(-1);
             chkAx0.Visible = false;
             chkAx = new CheckBox[vdim];
             for (int i=0;i<vdim;i++)
@@ -119,6 +119,7 @@ namespace MtConfig
                 chkAx[i].Checked = ((aMask & (1UL << i)) != 0) ? true : false;
 
             locked = false;
+            dirty = true;
         }
 
         private void chkDrvEnable_CheckedChanged(object sender, EventArgs e)

@@ -63,6 +63,7 @@ namespace MtConfig
         public void Dispose()
         {
             gr.Dispose();
+            bmgr.Dispose();
             penBlank.Dispose();
             penCto.Dispose();
             penScale.Dispose();
