@@ -31,6 +31,17 @@ namespace Tests
             try
             {
                 Assert.Equal("smc.MasterID = 7", Gui.Find<TextBox>(f, "BufBox").SelectedText);
+
+                // a short script is read once: the box keeps its text and a reader's selection
+                string script = System.IO.Path.GetTempFileName();
+                System.IO.File.WriteAllText(script, "a = 1\nsmc.MasterID = 7\n");
+                Mt.Exec($"dbg[0].stk[0].ObjId = 201; dbg[0].stk[0].Name = \"{script}\"; dbg[0].stk[0].ibStart = 6; dbg[0].stk[0].ibEnd = 22");
+                EdiTascApp.Pump(600);
+                var box = Gui.Find<TextBox>(f, "BufBox");
+                Assert.Equal("smc.MasterID = 7", box.SelectedText);
+                box.Select(0, 1);
+                EdiTascApp.Pump(600);
+                Assert.Equal("a", box.SelectedText);
                 Assert.True(Shows(f, "jogStep") && Shows(f, "Macro") && Shows(f, "String"));
                 Assert.Equal(-4, MtrMain.GetMtInt("dbg[0].nothing", -4));
                 Assert.Equal("none", MtrMain.GetMtStr("*dbg[0].stk[1].ObjId", "none"));
@@ -76,6 +87,18 @@ namespace Tests
                 Assert.Equal(0, Mt.ReadInt("dbg[0].BreakOnObjId"));
                 EdiTascApp.Pump(600);
                 Assert.False(Gui.Find<Button>(f, "CmdIntStep").Visible);
+
+                // a stack deeper than the levels shown: stop breaks on the deepest shown, and
+                // the stack shrinks again
+                EdiTascApp.Errors.Clear();
+                Mt.Exec("dbg[0].CallLevel = 25; dbg[0].stk[20].ObjId = 120");
+                EdiTascApp.Pump(600);
+                Gui.Find<Button>(f, "CmdIntStop").PerformClick();
+                Assert.Equal(120, Mt.ReadInt("dbg[0].BreakOnObjId"));
+                Mt.Exec("dbg[0].CallLevel = 2; dbg[0].MtLock = 0");
+                EdiTascApp.Pump(600);
+                Assert.Empty(EdiTascApp.Errors);
+                Assert.Equal("Levels: 2", Gui.Find<Label>(f, "LblLevels").Text);
             }
             finally { EdiTascApp.Close(f); }
         }

@@ -173,6 +173,7 @@ namespace MtTrace
 			if (Count>1)
 			{
 				Parent.Controls.Remove(this[Count]);
+				this[Count].Dispose();
 				List.RemoveAt(Count-1);
 			}
 		}

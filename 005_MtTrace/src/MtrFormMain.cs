@@ -303,12 +303,13 @@ string DsPath =Application.StartupPath;
             {
                 //!! Step != Resume
                 Smc.ExecLock("dbg[" + SelThr + "].BreakOnObjId 0L; dbg[" + SelThr + "].MtLock 0", true);
+                Smc.Unlock();
                 return;
             }
             Smc.ExecLock("dbg[" + SelThr + "].MtLock 1", true);
             Smc.Unlock();
-            // Breaks on the object of the deepest read level.
-            Smc.ExecLock("dbg[" + SelThr + "].BreakOnObjId " + TraceInfo[IntLvls].ObjId, true);
+            // Breaks on the object of the deepest read level, at most MaxLvl (none read: level 0).
+            Smc.ExecLock("dbg[" + SelThr + "].BreakOnObjId " + TraceInfo[Math.Max(0, Math.Min(IntLvls, MaxLvl))].ObjId, true);
             Smc.Unlock();
         }
 
@@ -525,7 +526,7 @@ string DsPath =Application.StartupPath;
             Smc.Unlock();
 
             //-- nicht mehr verhandene TraceInfo löschen --//
-            for (int k = last + 1; k <= LastLvls; k++)
+            for (int k = last + 1; k <= Math.Min(LastLvls, MaxLvl); k++)
             {
                 // Levels beyond the new depth become empty entries. Their streams are closed
                 // first, and the entries are marked dirty so their rows blank out.
@@ -756,9 +757,10 @@ string DsPath =Application.StartupPath;
             if (Info.Fstream.Position < Info.AnfSel + 500)  // falls ganz neu : immer
             {
                 i = Info.AnfSel + 1000 - (int)Info.Fstream.Position;    // von hier bis Ende
-                Info.Fstream.Read(Info.BoxBuf, BoxAnz, i);
+                // Near the end of the file fewer bytes come, and at its end none: nothing to redraw.
+                i = Info.Fstream.Read(Info.BoxBuf, BoxAnz, i);
                 BoxAnz += i;
-                Info.BoxDty = true;
+                if (i > 0) Info.BoxDty = true;
             }
 
             // SelDty is set because BoxOfs changes here, and offsets computed against the old
