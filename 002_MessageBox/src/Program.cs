@@ -28,7 +28,7 @@ namespace MessageBox
             if (args.Length == 1)
                 messageBoxResult = System.Windows.Forms.MessageBox.Show(f, utf8tostring(args[0]));
             else if (args.Length == 2)
-                messageBoxResult = System.Windows.Forms.MessageBox.Show(f, utf8tostring(args[0]), args[1]);
+                messageBoxResult = System.Windows.Forms.MessageBox.Show(f, utf8tostring(args[0]), utf8tostring(args[1]));
             else if (args.Length == 3)
             {
                 MessageBoxButtons buttons = MessageBoxButtons.OK;

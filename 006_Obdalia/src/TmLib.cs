@@ -208,6 +208,7 @@ namespace Obdalia
             // value is overwritten even on Cancel, with the text box contents at the time the
             // dialog closes. Callers must check the returned DialogResult.
             value = textBox.Text;
+            form.Dispose();
             return dialogResult;
         }
 
