@@ -679,8 +679,8 @@ namespace Obdalia
                 }
             }
             this.locked = false;
-            // Bit 8 of jstatRq is polled as an external request to close this window, which
-            // closes on its own thread.
+            // Bit 8 of jstatRq is polled as an external request to close this window; the close
+            // runs on the window's UI thread, not on this worker.
             if (Mtasc.Mt.ReadInt("AppAgC.xMgr.jogGUI.jstatRq and 8") != 0)
             {
                 base.BeginInvoke(new MethodInvoker(base.Close));
