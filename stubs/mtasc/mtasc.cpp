@@ -2,7 +2,7 @@
 // It is not the engine: it runs no motion, commands no drive or I/O hardware, renders nothing but a
 // blank BMP and keeps no state between processes. It interprets just the script statements that
 // this suite's programs send (see ../../../shared/mtasc-standin.md and the README) over a store of
-// named values, so that the programs start and their jobs run. Built by 003_Mtasc/Mtasc.csproj
+// named values, so that the programs start and their jobs run. Built by Mtasc/Mtasc.csproj
 // with g++ into bin/libMtasc.so, which Mono loads for DllImport("Mtasc.dll").
 #include <algorithm>
 #include <cmath>
