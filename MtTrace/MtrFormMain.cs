@@ -97,8 +97,8 @@ namespace MtTrace
         private Panel panel2;
 
         /// <summary>
-        /// TraceInfo holds MaxLvl + 1 entries. The stack request in LoadInfoFromMTasc asks for the
-        /// literal 20, so the two must change together.
+        /// TraceInfo holds MaxLvl + 1 entries, and the stack request in LoadInfoFromMTasc asks for
+        /// MaxLvl levels.
         /// </summary>
         static int MaxLvl = 20;     // Anzahl Call-Levels die verarbeitet werden , min. TabAnz
 
@@ -229,7 +229,6 @@ namespace MtTrace
 
         private void MtrFormMain_Shown(object sender, EventArgs e)
         {
-string DsPath =Application.StartupPath;
             // The colours are set before the trace timer starts. TxtBack0 restores a row, and
             // TxtBack1 marks the selected one.
             TxtBack0 = LineLbl1.BackColor;
@@ -239,7 +238,7 @@ string DsPath =Application.StartupPath;
 
         private void OptClick(object sender, EventArgs e)
         {
-            // Matches the +1 offset used in GetGhreadMask.
+            // Matches the +1 offset used in GetThreadMask.
             int Thr = (int)((Control)sender).Tag - 1;
             if (SelThr != Thr)
             {
@@ -421,7 +420,7 @@ string DsPath =Application.StartupPath;
                 MySmc = (i == 0) ? -1 : Smc.GetInt("Thread_i");     // wird erst jetzt von Skript erzeugt !
                 TreeClose();
             }
-            ThMask = GetGhreadMask(MasterID);           //-- Radiobtn. aktualisieren
+            ThMask = GetThreadMask(MasterID);           //-- Radiobtn. aktualisieren
 
             if (MasterID > 0)
             {
@@ -455,7 +454,7 @@ string DsPath =Application.StartupPath;
         }
 
         //-- Thread - Bitmaske des aktuellen Master - Scripts
-        int GetGhreadMask(int MID)
+        int GetThreadMask(int MID)
         {
             // Without a running script, only thread 0 is offered.
             int ThrMask = 0x1;
@@ -505,7 +504,7 @@ string DsPath =Application.StartupPath;
         private void LoadInfoFromMTasc()
         {
             string PathThr = "dbg[" + SelThr + "]";
-            Smc.ExecLock(string.Format("{0}.CallLevelMax = 20; {0}.getStk; {0}", PathThr), true);           //-- Stack holen --//
+            Smc.ExecLock(string.Format("{0}.CallLevelMax = {1}; {0}.getStk; {0}", PathThr, MaxLvl), true);           //-- Stack holen --//
 
             int LastLvls = IntLvls;
             // -1 when the read fails. The label then shows 0, no level is loaded and every
@@ -767,10 +766,7 @@ string DsPath =Application.StartupPath;
             // window would mark the wrong text.
             if (Info.BoxDty)
             {
-                int x = Box.Text.Length;
-                string Txt = CharToString.GetString(Info.BoxBuf, 0, BoxAnz);
-                Box.Text = Txt;
-                int y = Box.Text.Length;
+                Box.Text = CharToString.GetString(Info.BoxBuf, 0, BoxAnz);
                 Info.BoxOfs = BufOfs;
                 Info.BoxDty = false;
                 Info.SelDty = true;
@@ -873,8 +869,8 @@ string DsPath =Application.StartupPath;
 
         private void tmrSmc_Tick(object sender, EventArgs e)
         {
-            int flag = Mt.ReadObject("smc.lockedByMaster").int32(-1);
-            if (flag == 1)    // Master-Skript beendet
+            int lockedByMaster = Mt.ReadObject("smc.lockedByMaster").int32(-1);
+            if (lockedByMaster == 1)    // Master-Skript beendet
             {
                 // -1 when unreadable. Only a request naming this tool or all tools closes it.
                 int i = Mt.ReadObject("(smc.arg0 == \"MtTrace.close\") or (smc.arg0 == \"_All.close\")").int32(-1);
@@ -974,7 +970,7 @@ string DsPath =Application.StartupPath;
             if (n > 0)
             {
                 Nd.Nodes.Clear();
-                int size = Smc.ExecLock("(*dbg[" + SelThr + "].vl)._getNames", true);
+                Smc.ExecLock("(*dbg[" + SelThr + "].vl)._getNames", true);
                 for (int i = 0; i < n; i++)
                 {
                     TreeNode SubNd = Nd.Nodes.Add(MtrMain.GetMtStr("*smc.Obj[" + i + "]", "not found"));
