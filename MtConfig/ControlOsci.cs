@@ -85,7 +85,7 @@ namespace MtConfig
 
             // Pixels per data unit, with Height halved as an integer first. With Height 300 and
             // ymax 200, 150 / 200 gives 0.75, and bmpYMax comes back to 200.
-            bmpYFac = (float)(bmgr.Height / 2) / (float)ymax;
+            bmpYFac = (float)(bmgr.Height / 2) / ymax;
             bmpYMax = (0.5f * bmgr.Height) / bmpYFac;
 
             gr.ResetTransform();

@@ -33,10 +33,10 @@ namespace MtConfig
             uint activeBits;
             uint greyBits;
 
-            public BitStatus(Label pb0, MouseEventHandler click0,
+            public BitStatus(Label label0, MouseEventHandler click0,
                 Color inactive, string ti, Color active, string ta)
             {
-                lb0 = pb0;
+                lb0 = label0;
                 this.click0 = click0;
 
                 col[0] = inactive;
@@ -266,7 +266,7 @@ namespace MtConfig
             // value.
             if (updnByteSize.Value == 3)
             {
-                if ((decimal)updnByteSize.Tag == (decimal)2)
+                if ((decimal)updnByteSize.Tag == 2)
                     updnByteSize.Value = 4;
                 else updnByteSize.Value = 2;
             }

@@ -84,7 +84,7 @@ namespace MtConfig
             {
                 aMask = UInt32.Parse(txtAMask.Text, System.Globalization.NumberStyles.HexNumber);
                 for (int i = 0; i < vdim; i++)
-                    chkAx[i].Checked = ((aMask & (1UL << i)) != 0) ? true : false;
+                    chkAx[i].Checked = (aMask & (1UL << i)) != 0;
             }
             catch
             {
@@ -116,7 +116,7 @@ namespace MtConfig
             {
             }
             for (int i = 0; i < vdim; i++)
-                chkAx[i].Checked = ((aMask & (1UL << i)) != 0) ? true : false;
+                chkAx[i].Checked = (aMask & (1UL << i)) != 0;
 
             locked = false;
             dirty = true;

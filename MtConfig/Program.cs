@@ -68,16 +68,15 @@ namespace MtConfig
                 return false;
 
             CMtAppProp appProp;
-            string traceLog = "";
 
             appProp = new CMtAppProp();
-            appProp.drvMode = 1;
-            appProp.execMode = 0;
-            appProp.g3Mode = 0;
-            appProp.peekMode = 1;
-            appProp.traceMode = 1;
+            appProp.drvMode = (short)DRVMODE.enginePrio;
+            appProp.execMode = (short)EXECMODE.allFuncIn1drv;
+            appProp.g3Mode = (short)G3MODE.shBuf;
+            appProp.peekMode = (short)PEEKMODE.transportPrio;
+            appProp.traceMode = (short)TRACEMODE.mixed;
 
-            appProp.useDelegates = 1;
+            appProp.useDelegates = (short)USEDELEGATES.delegates;
             appProp.msgBoxStyle = 4096u;
 
             // The delegate returns 0 for every call and must be set here because it is passed to
@@ -87,7 +86,7 @@ namespace MtConfig
                 return 0;
             };
 
-            int mtRet = Mt.Init(Application.StartupPath, Application.ProductName + traceLog, ref appProp, Mt.CAppDelegatesCaller);
+            int mtRet = Mt.Init(Application.StartupPath, Application.ProductName, ref appProp, Mt.CAppDelegatesCaller);
             if (mtRet != 0)
             {
                 MessageBox.Show("Mtasc.dll: Error in MtInit(): " + mtRet.ToString());
