@@ -656,17 +656,17 @@ namespace Mtasc
                 string s = ReadObject("smc.obj").ToString();
                 Exec("smc.unlock;");
                 pSmcCount--;
-                string X = System.Environment.NewLine + "MTASC-Fehler im Smc-Aufruf '" + mtdata + "': " + s;
+                string errText = System.Environment.NewLine + "MTASC-Fehler im Smc-Aufruf '" + mtdata + "': " + s;
                 if (MessageAppend != null)
                 {
-                    MessageAppend(X);
+                    MessageAppend(errText);
                     return null;
                 }
                 else
                 {
                     // Without a callback, the error is both shown on the server and thrown.
-                    MsgBox(X);
-                    throw new Exception(X);
+                    MsgBox(errText);
+                    throw new Exception(errText);
                 }
             }
             else if (rslt == -2)

@@ -150,10 +150,10 @@ namespace Obdalia
         {
             // Mt colours are packed with R in the low byte, then G, then B, for example 0x0000FF
             // gives pure red. Alpha is not stored, and the result is opaque.
-            int a = (c & 0xFF);
-            int b = (c >> 8 & 0xFF);
-            int d = (c >> 16 & 0xFF);
-            return Color.FromArgb(a, b, d);
+            int r = (c & 0xFF);
+            int g = (c >> 8 & 0xFF);
+            int b = (c >> 16 & 0xFF);
+            return Color.FromArgb(r, g, b);
         }
 
         //-----------------------------------------------------------------------------------------------
@@ -220,8 +220,7 @@ namespace Obdalia
             // created only when the size differs, and the caller then owns and disposes it.
             if(font != null && fontSize>0)
             {
-                float b = font.Size;
-                if ( b!= fontSize)
+                if (font.Size != fontSize)
                 {
                     font = new Font(font.Name, fontSize, font.Style, font.Unit, font.GdiCharSet, font.GdiVerticalFont);
                 }
