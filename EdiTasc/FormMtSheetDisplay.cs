@@ -74,44 +74,44 @@ namespace EdiTasc
                     // Row-major index: with cols 4, cell r=1, c=2 is i=6 and sits 160 px right of
                     // and 25 px below the template.
                     int i = c + r * cols;
-                    int flag = Mt.ReadInt(MtSheet + ".getdflags " + r.ToString() + " " + c.ToString());
+                    int dflags = Mt.ReadInt(MtSheet + ".getdflags " + r.ToString() + " " + c.ToString());
 
                     // Bit 4 is tested first, so a cell flagged 6 becomes a label.
-                    if ((flag & 4) > 0)                                                                  //create label for variables to be read
+                    if ((dflags & 4) > 0)                                                                  //create label for variables to be read
                     {
                         ctData[i] = new Label();
 
                         // The low two bits pick alignment: 0 left, 1 center, 2 right. A value of 3
                         // leaves whatever the template held from an earlier cell. The template
                         // lbData0 is changed, not the new label, ahead of the copy.
-                        if ((flag & 3) == 0)
+                        if ((dflags & 3) == 0)
                         {
                             lbData0.TextAlign = ContentAlignment.MiddleLeft;
                         }
-                        else if ((flag & 3) == 1)
+                        else if ((dflags & 3) == 1)
                         {
                             lbData0.TextAlign = ContentAlignment.MiddleCenter;
                         }
-                        else if ((flag & 3) == 2)
+                        else if ((dflags & 3) == 2)
                         {
                             lbData0.TextAlign = ContentAlignment.MiddleRight;
                         }
 
                         TmLib.CopyControlDxDy(lbData0, ctData[i], c * 80, r * 25);
                     }
-                    else if ((flag & 2) > 0)                                                               //create textbox for variables to be written
+                    else if ((dflags & 2) > 0)                                                               //create textbox for variables to be written
                     {
                         ctData[i] = new TextBox();
 
-                        if ((flag & 3) == 0)
+                        if ((dflags & 3) == 0)
                         {
                             tbData0.TextAlign = HorizontalAlignment.Left;
                         }
-                        else if ((flag & 3) == 1)
+                        else if ((dflags & 3) == 1)
                         {
                             tbData0.TextAlign = HorizontalAlignment.Center;
                         }
-                        else if ((flag & 3) == 2)
+                        else if ((dflags & 3) == 2)
                         {
                             tbData0.TextAlign = HorizontalAlignment.Right;
                         }
@@ -121,7 +121,7 @@ namespace EdiTasc
 
                     // Cells with neither bit 4 nor bit 2 get no control and stay null in ctData,
                     // which is why every loop over it checks for null.
-                    if ((flag & 6) > 0)
+                    if ((dflags & 6) > 0)
                     {
                         ctData[i].MouseClick += new MouseEventHandler(ctData_MouseClick);
                         ctData[i].Tag = r.ToString() + " " + c.ToString();

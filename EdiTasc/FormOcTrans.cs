@@ -65,7 +65,7 @@ namespace EdiTasc
                 TmLib.CopyControlDxDy(tboxOfs0, tboxOfs[i], 150*i, 0);
                 // The handler is attached before Text is set, so every offset box's Tag already
                 // holds a double when buttonOk_Click casts it.
-                tboxOfs[i].TextChanged += new EventHandler(TextChanged);
+                tboxOfs[i].TextChanged += new EventHandler(tboxOfs_TextChanged);
                 tboxOfs[i].Text = Mt.ReadDouble("AppAg[" + appAg.agi + "].ocTrans[" + iOcTrans + "].ofs[" + i + "]").ToString(CAppAg.ocFmt, Mt.ciFormat);
                 tboxOfs0.Visible = false;
                 cbbAxis.Items.Add(appAg.axisLabelsOc[i]);
@@ -100,7 +100,7 @@ namespace EdiTasc
             locked = false;
         }
 
-        void TextChanged(Object sender, EventArgs e)
+        void tboxOfs_TextChanged(Object sender, EventArgs e)
         {
             TextBox tb = (TextBox)sender;
             double f;

@@ -129,8 +129,7 @@ namespace EdiTasc
         public void XmlRead()
         {
             // Without a UserInterface section nothing is set up.
-            bool bsr = Mt.ReadInt(" MtApp.xml._elExists \"UserInterface\"") != 0;
-            if (!bsr) return;
+            if (Mt.ReadInt(" MtApp.xml._elExists \"UserInterface\"") == 0) return;
             Resize();
         }
         public void XmlSave()

@@ -91,14 +91,14 @@ namespace Obdalia
         private void btnApplyPos_Click(object sender, EventArgs e)
         {
             this.useLastPos = true;
-            base.Close();
+            this.Close();
         }
 
         private void btnClose_Click(object sender, EventArgs e)
         {
             this.jogStop();
             this.useLastPos = false;
-            base.Close();
+            this.Close();
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace Obdalia
 
         private void jogButton_MouseDown(object sender, MouseEventArgs e)
         {
-            bool flag = this.locked;
+            bool lockedPrv = this.locked;
             this.locked = true;
             this.pressing = true;
             // Restarts the hold counter. ThreadTimerTick decides from it whether this press
@@ -202,7 +202,7 @@ namespace Obdalia
             {
                 this.dir = "+";
             }
-            this.locked = flag;
+            this.locked = lockedPrv;
         }
 
         private void jogButton_MouseUp(object sender, MouseEventArgs e)
@@ -214,10 +214,10 @@ namespace Obdalia
         {
             // The lock state is restored rather than cleared, so a caller that already holds it
             // keeps it.
-            bool flag = this.locked;
+            bool lockedPrv = this.locked;
             this.locked = true;
             this.pressing = false;
-            this.locked = flag;
+            this.locked = lockedPrv;
         }
 
         private void MoveDistance(int index, string direction)
@@ -282,46 +282,46 @@ namespace Obdalia
         {
             if (!(this.cbbDistance.Focused || (this.textBoxSpeedSlow.Focused || this.textBoxSpeedFast.Focused)))
             {
-                bool flag = false;
+                bool jogKey = false;
                 if (e.KeyCode == Keys.Right)
                 {
                     this.dir = "+";
                     this.iAxis = 0;
-                    flag = true;
+                    jogKey = true;
                 }
                 else if (e.KeyCode == Keys.Left)
                 {
                     this.dir = "-";
                     this.iAxis = 0;
-                    flag = true;
+                    jogKey = true;
                 }
                 else if (e.KeyCode == Keys.Up)
                 {
                     this.dir = "+";
                     this.iAxis = 1;
-                    flag = true;
+                    jogKey = true;
                 }
                 else if (e.KeyCode == Keys.Down)
                 {
                     this.dir = "-";
                     this.iAxis = 1;
-                    flag = true;
+                    jogKey = true;
                 }
                 else if (e.KeyCode == Keys.PageUp)
                 {
                     this.dir = "+";
                     this.iAxis = 2;
-                    flag = true;
+                    jogKey = true;
                 }
                 else if (e.KeyCode == Keys.PageDown)
                 {
                     this.dir = "-";
                     this.iAxis = 2;
-                    flag = true;
+                    jogKey = true;
                 }
-                if (flag)
+                if (jogKey)
                 {
-                    bool flag2 = this.locked;
+                    bool lockedPrv = this.locked;
                     this.locked = true;
                     this.pressing = true;
                     // Key auto-repeat sends KeyDown over and over. Setting pressTime only from 0
@@ -330,36 +330,36 @@ namespace Obdalia
                     {
                         this.pressTime = 1;
                     }
-                    this.locked = flag2;
+                    this.locked = lockedPrv;
                 }
             }
         }
 
         private void FormHanddrive_KeyUp(object sender, KeyEventArgs e)
         {
-            bool flag = false;
+            bool jogKey = false;
             switch (e.KeyCode)
             {
                 case Keys.Down:
-                    flag = true;
+                    jogKey = true;
                     break;
                 case Keys.Left:
-                    flag = true;
+                    jogKey = true;
                     break;
                 case Keys.Right:
-                    flag = true;
+                    jogKey = true;
                     break;
                 case Keys.Up:
-                    flag = true;
+                    jogKey = true;
                     break;
                 case Keys.PageUp:
-                    flag = true;
+                    jogKey = true;
                     break;
                 case Keys.PageDown:
-                    flag = true;
+                    jogKey = true;
                     break;
             }
-            if (flag)
+            if (jogKey)
             {
                 this.jogStop();
             }
@@ -399,23 +399,23 @@ namespace Obdalia
             TmLib.GetLocText("Jog.", this.btnClose);
             this.locked = true;
             this.appAg.SetAgColor(this);
-            base.Icon = CAppAg.EtIcon;
+            this.Icon = CAppAg.EtIcon;
             this.pbTopMost.Image = EdiTasc.Properties.Resources.Pin1;
             TmLib.XmlReadControlPosition(this, 0);
             this.iOcTransPrv = Mtasc.Mt.ReadInt(this.appAg.ag + ".iOcTrans");
-            string[] strArray = null;
+            string[] axisLabels = null;
             if (this.appAg.coordSysMgr.coordType == CoordType.MACHINE_COORDINATES)
             {
-                strArray = this.appAg.axisLabelsMc;
+                axisLabels = this.appAg.axisLabelsMc;
             }
             else
             {
-                strArray = this.appAg.axisLabelsOc;
+                axisLabels = this.appAg.axisLabelsOc;
             }
             // There are 16 slots, one pair per axis for up to 8 axes. Only the first vDim pairs
             // get labels, handlers and visibility, so vDim must not exceed 8 or the label array
             // length. The rest stay hidden as set in the designer.
-            this.jogButton = new Button[0x10];
+            this.jogButton = new Button[16];
             this.jogButton[0] = this.buttonXLeft;
             this.jogButton[1] = this.buttonXRight;
             this.jogButton[2] = this.buttonYDown;
@@ -434,16 +434,16 @@ namespace Obdalia
             this.jogButton[15] = this.buttonVUp;
             for (int i = 0; i < this.appAg.vDim; i++)
             {
-                this.jogButton[2 * i].Text = strArray[i];
-                this.jogButton[(2 * i) + 1].Text = strArray[i];
+                this.jogButton[2 * i].Text = axisLabels[i];
+                this.jogButton[(2 * i) + 1].Text = axisLabels[i];
                 this.jogButton[2 * i].MouseDown += new MouseEventHandler(this.jogButton_MouseDown);
                 this.jogButton[(2 * i) + 1].MouseDown += new MouseEventHandler(this.jogButton_MouseDown);
                 this.jogButton[2 * i].MouseUp += new MouseEventHandler(this.jogButton_MouseUp);
                 this.jogButton[(2 * i) + 1].MouseUp += new MouseEventHandler(this.jogButton_MouseUp);
                 this.jogButton[2 * i].Visible = true;
                 this.jogButton[(2 * i) + 1].Visible = true;
-                this.jogButton[2 * i].Tag = (int)(2 * i);
-                this.jogButton[(2 * i) + 1].Tag = (int)((2 * i) + 1);
+                this.jogButton[2 * i].Tag = 2 * i;
+                this.jogButton[(2 * i) + 1].Tag = (2 * i) + 1;
             }
             foreach (Button button in this.jogButton)
             {
@@ -476,7 +476,7 @@ namespace Obdalia
             this.grpBoxGui.Click += new EventHandler(this.grpBoxGui_Click);
             lock (this.appAg)
             {
-                Mtasc.Mt.Exec(this.appAg.ag + $".xMgr.jogGUI.jstat = {this.appAg.ag}.xMgr.jogGUI.jstat or {4}");
+                Mtasc.Mt.Exec(this.appAg.ag + $".xMgr.jogGUI.jstat = {this.appAg.ag}.xMgr.jogGUI.jstat or 4");
             }
             this.locked = false;
             CAppAg.MtThread.threadCode deleg = delegate {
@@ -496,7 +496,7 @@ namespace Obdalia
             System.Threading.Thread.Sleep(100);
             if (!this.ttimer1.IsRunning())
             {
-                base.Close();
+                this.Close();
             }
         }
 
@@ -613,11 +613,11 @@ namespace Obdalia
                 {
                     if (this.rbSpeedSlow.Checked)
                     {
-                        base.Invoke(new MethodInvoker(() => this.rbSpeedFast.Checked = true));
+                        this.Invoke(new MethodInvoker(() => this.rbSpeedFast.Checked = true));
                     }
                     else
                     {
-                        base.Invoke(new MethodInvoker(() => this.rbSpeedSlow.Checked = true));
+                        this.Invoke(new MethodInvoker(() => this.rbSpeedSlow.Checked = true));
                     }
                     if (this.motionActive)
                     {
@@ -683,7 +683,7 @@ namespace Obdalia
             // runs on the window's UI thread, not on this worker.
             if (Mtasc.Mt.ReadInt("AppAgC.xMgr.jogGUI.jstatRq and 8") != 0)
             {
-                base.BeginInvoke(new MethodInvoker(base.Close));
+                this.BeginInvoke(new MethodInvoker(this.Close));
             }
         }
 
