@@ -55,20 +55,20 @@ namespace EdiTasc {
          Mt.CMtAppProp t=new Mt.CMtAppProp();
          // "M" is the default. "S" selects shared mode, and any other value falls through to
          // driver priority. TraceMode, by contrast, rejects unknown values.
-         if (MtdrvMode=="M") t.drvMode=(byte)Mt.DRVMODE.enginePrio;
-         else if (MtdrvMode=="S") t.drvMode=(byte)Mt.DRVMODE.sharedMode;
-         else t.drvMode=(byte)Mt.DRVMODE.driverPrio;
-         t.execMode=(byte)Mt.EXECMODE.allFuncIn1drv;
-         t.g3Mode=(byte)Mt.G3MODE.shBuf;
-         t.peekMode=(byte)Mt.PEEKMODE.transportPrio;
-         if (TraceMode=="M") t.traceMode=(byte)Mt.TRACEMODE.mixed;
-         else if (TraceMode=="S") t.traceMode=(byte)Mt.TRACEMODE.usart;
-         else if (TraceMode=="0") t.traceMode=(byte)Mt.TRACEMODE.none;
+         if (MtdrvMode=="M") t.drvMode=(short)Mt.DRVMODE.enginePrio;
+         else if (MtdrvMode=="S") t.drvMode=(short)Mt.DRVMODE.sharedMode;
+         else t.drvMode=(short)Mt.DRVMODE.driverPrio;
+         t.execMode=(short)Mt.EXECMODE.allFuncIn1drv;
+         t.g3Mode=(short)Mt.G3MODE.shBuf;
+         t.peekMode=(short)Mt.PEEKMODE.transportPrio;
+         if (TraceMode=="M") t.traceMode=(short)Mt.TRACEMODE.mixed;
+         else if (TraceMode=="S") t.traceMode=(short)Mt.TRACEMODE.usart;
+         else if (TraceMode=="0") t.traceMode=(short)Mt.TRACEMODE.none;
          else {
             MessageBox.Show("Illegal TraceMode");
             return false;
             }
-         t.useDelegates=(byte)Mt.USEDELEGATES.delegates;
+         t.useDelegates=(short)Mt.USEDELEGATES.delegates;
          t.msgBoxStyle=0x1000; // MB_SYSTEMMODAL
          var mtAppPath=Application.StartupPath;
          // The delegate is stored in a static field and passed to Init.
