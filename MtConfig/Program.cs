@@ -64,7 +64,7 @@ namespace MtConfig
                 return false;
             }
 
-            if (Mt.CheckFiles() == false)
+            if (!Mt.CheckFiles())
                 return false;
 
             CMtAppProp appProp;
